@@ -96,5 +96,29 @@ namespace DuplicateLandeza
 
             return valFast;
         }
+
+        /// <summary>
+        /// The MD5 of the data as 32 lowercase hex digits.
+        /// </summary>
+        internal static string GetMD5(byte[] data)
+        {
+            using (System.Security.Cryptography.MD5 md5 = System.Security.Cryptography.MD5.Create())
+            {
+                return BitConverter.ToString(md5.ComputeHash(data)).Replace("-", "").ToLower();
+            }
+        }
+
+        /// <summary>
+        /// The CRC that an archive stores for one entry. The key is the archive's path, a colon
+        /// and the entry's name, as the scanners store it.
+        /// </summary>
+        internal static uint GetZIPEntryCRC(String zipEntryKey)
+        {
+            int colon = zipEntryKey.LastIndexOf(':');
+            using (ICSharpCode.SharpZipLib.Zip.ZipFile zf = new ICSharpCode.SharpZipLib.Zip.ZipFile(zipEntryKey.Substring(0, colon)))
+            {
+                return (uint)zf.GetEntry(zipEntryKey.Substring(colon + 1)).Crc;
+            }
+        }
     }
 }

@@ -364,4 +364,21 @@ namespace DuplicateLandeza
             }
         }
     }
+
+    /// <summary>
+    /// One indexed file of the monitored folders: its full path, under both names that the
+    /// monitor reads, and its size in bytes.
+    /// </summary>
+    internal class FileLists
+    {
+        internal FileLists(string FileName, long FileSize)
+        {
+            Name = FileName;
+            Size = FileSize;
+        }
+
+        internal string Name { get; }
+        internal string Key { get { return Name; } }
+        internal long Size { get; }
+    }
 }

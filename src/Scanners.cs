@@ -4,7 +4,7 @@ using System.Collections;
 using System.Windows.Forms;
 using System.Text.RegularExpressions;
 using System.Drawing;
-using ICSharpCode.SharpZipLib.Checksums;
+using ICSharpCode.SharpZipLib.Checksum;
 using ICSharpCode.SharpZipLib.Zip;
 
 namespace DuplicateLandeza
@@ -36,6 +36,7 @@ namespace DuplicateLandeza
         protected int                     FilterSizeType;
         protected long                    FilterSizeFrom;
         protected long                    FilterSizeTo;
+        protected Hashtable               pExcludeFileTypes;
         #endregion
 
         internal Scanners()
@@ -200,9 +201,12 @@ namespace DuplicateLandeza
                 CheckDateOk = true;
             }
             
+            // Types excluded in the Custom Scan Options are skipped like a file that fails a filter.
+            bool CheckTypeOk = pExcludeFileTypes == null || !IsExcludedType(fi.Name);
+
             // A file that fails either filter is neither recorded nor compared. It therefore never
             // becomes the first copy that later files are matched against.
-            if (CheckDateOk && CheckSizeOk)
+            if (CheckDateOk && CheckSizeOk && CheckTypeOk)
             {
                 if (pScanType == Program.ScanType.Size)
                 {
@@ -892,7 +896,7 @@ namespace DuplicateLandeza
 
         /// <summary>
         /// This method runs in two passes. First, every file under pSourceFolder is recorded in
-        /// slTemp, keyed by its lowercased path. Then every file in each target folder is looked up
+        /// slTemp, keyed by its path. Then every file in each target folder is looked up
         /// by size or lowercased name. Files that fail in the source pass are dropped without being
         /// logged.
         /// </summary>
@@ -930,11 +934,11 @@ namespace DuplicateLandeza
                                 fi = new FileInfo(File);
                                 if (pScanType == Program.ScanType.Size)
                                 {
-                                    slTemp.Add(File.ToLower(), fi.Length);
+                                    slTemp.Add(File, fi.Length);
                                 }
                                 else if (pScanType == Program.ScanType.Name)
                                 {
-                                    slTemp.Add(File.ToLower(), fi.Name.ToLower());
+                                    slTemp.Add(File, fi.Name.ToLower());
                                 }
 
                             }
@@ -975,11 +979,11 @@ namespace DuplicateLandeza
                                             fi = new FileInfo(File);
                                             if (pScanType == Program.ScanType.Size)
                                             {
-                                                slTemp.Add(File.ToLower(), fi.Length);
+                                                slTemp.Add(File, fi.Length);
                                             }
                                             else if (pScanType == Program.ScanType.Name)
                                             {
-                                                slTemp.Add(File.ToLower(), fi.Name.ToLower());
+                                                slTemp.Add(File, fi.Name.ToLower());
                                             }
 
                                         }
@@ -1025,11 +1029,11 @@ namespace DuplicateLandeza
                                                 fi = new FileInfo(File);
                                                 if (pScanType == Program.ScanType.Size)
                                                 {
-                                                    slTemp.Add(File.ToLower(), fi.Length);
+                                                    slTemp.Add(File, fi.Length);
                                                 }
                                                 else if (pScanType == Program.ScanType.Name)
                                                 {
-                                                    slTemp.Add(File.ToLower(), fi.Name.ToLower());
+                                                    slTemp.Add(File, fi.Name.ToLower());
                                                 }
 
                                             }
@@ -1071,11 +1075,11 @@ namespace DuplicateLandeza
                                     fi = new FileInfo(File);
                                     if (pScanType == Program.ScanType.Size)
                                     {
-                                        slTemp.Add(File.ToLower(), fi.Length);
+                                        slTemp.Add(File, fi.Length);
                                     }
                                     else if (pScanType == Program.ScanType.Name)
                                     {
-                                        slTemp.Add(File.ToLower(), fi.Name.ToLower());
+                                        slTemp.Add(File, fi.Name.ToLower());
                                     }
 
                                 }
@@ -1355,6 +1359,95 @@ namespace DuplicateLandeza
         }
         internal virtual void Start()
         {
+        }
+
+        /// <summary>
+        /// Takes the date and size filters of the Custom Scan Options for a custom scan, with
+        /// sizes turned from KB into bytes. Ignoring empty files, when no size filter is on, makes
+        /// the size filter "greater than 0".
+        /// </summary>
+        internal void SetFilters(bool CustomScan, bool IgnoreEmpty)
+        {
+            if (CustomScan)
+            {
+                UseDateFilter = Program.Conf.FilterDateFlag;
+                FilterDateType = Program.Conf.FilterDateType;
+                FilterDateRange = Program.Conf.FilterDateRange;
+                FilterDateFrom = Program.Conf.FilterDateFrom;
+                FilterDateTo = Program.Conf.FilterDateTo;
+                UseSizeFilter = Program.Conf.FilterSizeFlag;
+                FilterSizeType = Program.Conf.FilterSizeType;
+                FilterSizeFrom = Program.Conf.FilterSizeFrom * 1024;
+                FilterSizeTo = Program.Conf.FilterSizeTo * 1024;
+            }
+            if (IgnoreEmpty && !UseSizeFilter)
+            {
+                UseSizeFilter = true;
+                FilterSizeType = 0;
+                FilterSizeFrom = 0;
+            }
+        }
+
+        /// <summary>
+        /// Whether a file name fits one of the excluded patterns, such as "*.txt", in any letter
+        /// case.
+        /// </summary>
+        private bool IsExcludedType(string FileName)
+        {
+            foreach (string pattern in pExcludeFileTypes.Values)
+            {
+                string expr = "^" + Regex.Escape(pattern).Replace("\\*", ".*").Replace("\\?", ".") + "$";
+                if (Regex.IsMatch(FileName, expr, RegexOptions.IgnoreCase))
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+    }
+
+    /// <summary>
+    /// Finds the duplicates inside one folder, and in multiple mode inside each folder of the list.
+    /// </summary>
+    internal class SingleFolderScanner : Scanners
+    {
+        internal SingleFolderScanner(scrMain MainForm, string FolderToScan, Program.ScanType ScanType, bool Recursive, bool ScanInCompress, Hashtable FileExtensions, Hashtable ExcludeFolder, Hashtable ExcludeFileTypes)
+        {
+            pMainForm = MainForm;
+            pFolderToScan = FolderToScan;
+            pScanType = ScanType;
+            pRecursive = Recursive;
+            pScanInCompress = ScanInCompress;
+            pFileExtensions = FileExtensions;
+            pExcludeFolder = ExcludeFolder;
+            pExcludeFileTypes = ExcludeFileTypes;
+        }
+
+        internal override void Start()
+        {
+            GetSameFile();
+        }
+    }
+
+    /// <summary>
+    /// Finds the files of the target folders that duplicate a file of the source folder.
+    /// </summary>
+    internal class CompareFolderScanner : Scanners
+    {
+        internal CompareFolderScanner(scrMain MainForm, string SourceFolder, ArrayList TargetFolders, Program.ScanType ScanType, bool Recursive, Hashtable FileExtensions)
+        {
+            pMainForm = MainForm;
+            pSourceFolder = SourceFolder;
+            aryTargetFolder = TargetFolders;
+            pScanType = ScanType;
+            pRecursive = Recursive;
+            pFileExtensions = FileExtensions;
+            pExcludeFolder = new Hashtable();
+        }
+
+        internal override void Start()
+        {
+            CompareFolders();
         }
     }
 }

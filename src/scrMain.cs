@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
+using System.Data;
 using System.Windows.Forms;
-using EternalSoft;
 
 namespace DuplicateLandeza
 {
@@ -279,6 +279,197 @@ namespace DuplicateLandeza
         private bool mp3DetectAudio = false;
         private string customSearchString = "";
         private MP3Scanner multipleMP3Scanner;
+
+        #region STUBS (being filled)
+        private void scrMain_Load(object sender, EventArgs e)
+        {
+        }
+
+        private void scrMain_FormClosing(object sender, FormClosingEventArgs e)
+        {
+        }
+
+        private void btnStart_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void btnStop_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void rbSingle_CheckedChanged(object sender, EventArgs e)
+        {
+        }
+
+        private void rbMultiple_CheckedChanged(object sender, EventArgs e)
+        {
+        }
+
+        private void rbCompare_CheckedChanged(object sender, EventArgs e)
+        {
+        }
+
+        private void btnSingleBrowse_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void btnMultipleAdd_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void btnMultipleRemove_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void btnMultipleExcludeAdd_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void btnMultipleExcludeRemove_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void btnSourceBrowse_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void btnAddTarget_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void btnRemoveTarget_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void chkMultipleExclude_CheckedChanged(object sender, EventArgs e)
+        {
+        }
+
+        private void cbFileTypes_SelectedIndexChanged(object sender, EventArgs e)
+        {
+        }
+
+        private void toolStripComboBoxGroup_SelectedIndexChanged(object sender, EventArgs e)
+        {
+        }
+
+        private void lvResult_SelectedIndexChanged(object sender, EventArgs e)
+        {
+        }
+
+        private void lvResult_ItemActivate(object sender, EventArgs e)
+        {
+        }
+
+        private void GototoolStripMenuItem_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void propertiesToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void sidePaneToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void propertiesPaneToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void timer_Tick(object sender, EventArgs e)
+        {
+        }
+
+        private void cSVFileToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void hTMLFileToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void tABDelimitedFileToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void startToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void scanForDuplicatesToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void startStopMonitoringFoldersToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void aboutToolStripMenuItem1_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void exitToolStripMenuItem1_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void optionsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void aboutToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void exitToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+        }
+
+        internal void ShowStatus()
+        {
+        }
+
+        internal void ResetButtons()
+        {
+        }
+
+        internal void ShowDuplicateSize(long value)
+        {
+        }
+
+        internal void AddItemToList(ListViewItem lvi)
+        {
+        }
+
+        internal void LogErrors(string value)
+        {
+        }
+
+        private void GroupResult()
+        {
+        }
+
+        private void DisplayFileProperties(string original, string duplicate)
+        {
+        }
+
+        private void Goto()
+        {
+        }
+
+        private void ShowHideScanOptions()
+        {
+        }
+
+        private void ShowHideFileProperties()
+        {
+        }
+
+        private void MP3Selected()
+        {
+        }
+
+        #endregion
 		#region Dispose
 
 		/// <summary>
