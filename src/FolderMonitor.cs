@@ -39,10 +39,10 @@ namespace DuplicateLandeza
                 if (File.Exists(LocalFile))
                 {
                     string ownerName = null;
-                    FileSecurity fSecurity = new FileSecurity(e.FullPath, AccessControlSections.All);
                     Type nameType = System.Type.GetType("System.Security.Principal.NTAccount");
                     try
                     {
+                        FileSecurity fSecurity = new FileSecurity(e.FullPath, AccessControlSections.All);
                         ownerName = fSecurity.GetOwner(nameType).Value;
                     }
                     catch

@@ -374,7 +374,7 @@ namespace DuplicateLandeza
                                                                 // read only when the sizes or names already matched.
                                                                 if (entryCrc == FirstCRC)
                                                                 {
-                                                                    fastScan.PlaceDuplicateEntry(toBeDuplicated, ent.Name);
+                                                                    fastScan.PlaceDuplicateEntry(toBeDuplicated, "ZIP->" + File + ":" + ent.Name);
                                                                 }
                                                             }
                                                             else if (SizeIndex >= 0)
@@ -521,7 +521,7 @@ namespace DuplicateLandeza
                                                                             
                                                                             if (entryCrc == FirstCRC)
                                                                             {
-                                                                                fastScan.PlaceDuplicateEntry(toBeDuplicated, ent.Name);
+                                                                                fastScan.PlaceDuplicateEntry(toBeDuplicated, "ZIP->" + File + ":" + ent.Name);
                                                                             }
                                                                         }
                                                                         else if (SizeIndex >= 0)
@@ -662,9 +662,8 @@ namespace DuplicateLandeza
                                                                                     
                                                                                     if (entryCrc == FirstCRC)
                                                                                     {
-                                                                                        // Only this copy of the ZIP branch prefixes the
-                                                                                        // archive path to the entry name. The other copies
-                                                                                        // pass the bare entry name.
+                                                                                        // The entry is listed with its archive's path, so
+                                                                                        // the user can tell which archive holds it.
                                                                                         fastScan.PlaceDuplicateEntry(toBeDuplicated, "ZIP->" + File + ":" + ent.Name);
                                                                                     }
                                                                                 }
@@ -814,7 +813,7 @@ namespace DuplicateLandeza
                                                                 
                                                                 if (entryCrc == FirstCRC)
                                                                 {
-                                                                    fastScan.PlaceDuplicateEntry(toBeDuplicated, ent.Name);
+                                                                    fastScan.PlaceDuplicateEntry(toBeDuplicated, "ZIP->" + File + ":" + ent.Name);
                                                                 }
                                                             }
                                                             else if (SizeIndex >= 0)

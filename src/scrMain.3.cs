@@ -57,18 +57,18 @@ namespace DuplicateLandeza
         {
             // The help page is opened by path under the program folder through the shell, so the
             // default program for .htm files displays it. Process.Start throws if the file is
-            // missing.
-            Process.Start(System.Windows.Forms.Application.StartupPath + @"\help\default.htm"); 
+            // missing. The path is combined, because another program gets it as it is.
+            Process.Start(Path.Combine(System.Windows.Forms.Application.StartupPath, "help", "default.htm"));
         }
 
         private void DeletebothToolStripMenuItem_Click(object sender, EventArgs e)
         {
-
+            DeleteBoth();
         }
 
         private void DeleteoriginalsToolStripMenuItem_Click(object sender, EventArgs e)
         {
-
+            DeleteOriginals();
         }
 
 		/// <summary>
@@ -812,8 +812,7 @@ namespace DuplicateLandeza
         }
 
         /// <summary>
-        /// This constructor only stores values. CompareFolders, the only method that could use
-        /// them, has an empty body.
+        /// This constructor only stores values, for CompareFolders.
         /// </summary>
         internal MP3Scanner(string SourceFolder, System.Collections.Hashtable TargetFolders, bool RecursiveFolder, scrMain MainFormInstance, bool DetectArtist, bool DetectTitle, bool DetectAlbum, bool DetectAudio)
             : this()
@@ -963,10 +962,58 @@ namespace DuplicateLandeza
             }
         }
 
+        /// <summary>
+        /// Records the chosen tags and the audio MD5 of every MP3 of the source, then reports each
+        /// target MP3 that matches one: the source, the target and the matching tag.
+        /// </summary>
         internal void CompareFolders()
         {
             try
             {
+                SearchOption option = pRecursiveFolder ? SearchOption.AllDirectories : SearchOption.TopDirectoryOnly;
+                foreach (string source in Directory.GetFiles(pSourceFolder, "*.mp3", option))
+                {
+                    try
+                    {
+                        foreach (DictionaryEntry tag in ReadChosenTags(source))
+                        {
+                            TagList((string)tag.Key).Add(source, tag.Value);
+                        }
+                    }
+                    catch (Exception exi)
+                    {
+                        pMainForm.Invoke(pMainForm.delLogError, "Error: " + exi.Message);
+                    }
+                }
+                foreach (string folder in pHashTargetFolders.Keys)
+                {
+                    foreach (string target in Directory.GetFiles(folder, "*.mp3", option))
+                    {
+                        try
+                        {
+                            foreach (DictionaryEntry tag in ReadChosenTags(target))
+                            {
+                                SortedList list = TagList((string)tag.Key);
+                                int ind = list.IndexOfValue(tag.Value);
+                                if (ind >= 0)
+                                {
+                                    System.Windows.Forms.ListViewItem lvi = new System.Windows.Forms.ListViewItem();
+                                    lvi.Text = list.GetKey(ind).ToString();
+                                    lvi.SubItems.Add(target);
+                                    lvi.SubItems.Add((string)tag.Key);
+                                    pMainForm.Invoke(pMainForm.delShowStat);
+                                    pMainForm.Invoke(pMainForm.delShowDuplicateSize, new FileInfo(target).Length);
+                                    pMainForm.Invoke(pMainForm.delAddItem, lvi);
+                                }
+                            }
+                        }
+                        catch (Exception exi)
+                        {
+                            pMainForm.Invoke(pMainForm.delLogError, "Error: " + exi.Message);
+                        }
+                    }
+                }
+                pMainForm.Invoke(pMainForm.delResetBtn);
             }
             catch (System.Exception ex)
             {
@@ -978,6 +1025,57 @@ namespace DuplicateLandeza
                 {
 
                 }
+            }
+        }
+
+        /// <summary>
+        /// The chosen tags of one MP3 file, by the name that the third column shows: the ID3v1
+        /// album, artist and title that are not empty, lowercased as ScannerEngine keeps them,
+        /// and the MD5 of the audio with the tags left out.
+        /// </summary>
+        private SortedList ReadChosenTags(string file)
+        {
+            SortedList tags = new SortedList();
+            MP3Audio.FileLocation = file;
+            Audio.MP3.ID3Tag tag = MP3Audio.ID3v1();
+            MP3Audio.ID3v2();
+            if (MP3Audio.HasID3V1)
+            {
+                AddTag(tags, pDetectAlbum, "Album", tag.Album);
+                AddTag(tags, pDetectArtist, "Artist", tag.Artist);
+                AddTag(tags, pDetectTitle, "Title", tag.Title);
+            }
+            if (pDetectAudio)
+            {
+                byte[] audio = MP3Audio.GetAudioData();
+                if (audio != null)
+                {
+                    tags.Add("Audio", CRCCheck.GetMD5(audio));
+                }
+            }
+            return tags;
+        }
+
+        private static void AddTag(SortedList tags, bool chosen, string name, byte[] value)
+        {
+            if (chosen && System.Text.Encoding.ASCII.GetString(value).Replace("\0", "").Trim().Length != 0)
+            {
+                tags.Add(name, System.Text.Encoding.ASCII.GetString(value).ToLower());
+            }
+        }
+
+        private SortedList TagList(string name)
+        {
+            switch (name)
+            {
+                case "Album":
+                    return pslAlbum;
+                case "Artist":
+                    return pslArtist;
+                case "Title":
+                    return pslTitle;
+                default:
+                    return pslAudioCheckSum;
             }
         }
         #endregion

@@ -1,4 +1,0 @@
-namespace DuplicateLandeza
-{
-    public partial class scrMain { private System.ComponentModel.IContainer components = null; private void InitializeComponent() { } }
-}
