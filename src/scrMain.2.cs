@@ -1057,6 +1057,8 @@ namespace DuplicateLandeza
                 {
                     System.Data.DataTable dt = dsScanResults.Tables["BasicScan"];
                     System.Data.DataRow newRow;
+                    // The table holds only the rows of this save.
+                    dt.Rows.Clear();
                     foreach (ListViewItem item in lvResult.Items)
                     {
                         newRow = dt.NewRow();
@@ -1098,6 +1100,9 @@ namespace DuplicateLandeza
             {
                 if (File.Exists(Application.StartupPath + "\\scanResults.dat"))
                 {
+                    // The loaded rows replace the list and any rows read or saved before.
+                    dsScanResults.Clear();
+                    lvResult.Items.Clear();
                     dsScanResults.ReadXml(Application.StartupPath + "\\scanResults.dat");
                     System.Data.DataTable dt = dsScanResults.Tables["BasicScan"];
                     ListViewItem wItem;

@@ -41,49 +41,19 @@ namespace DuplicateLandeza.Tests
         }
 
         /// <summary>
-        /// Answers the next modal forms as they open, one answer each, and returns the titles of
-        /// the forms answered. The setup, when given, runs on the open form before its answer.
+        /// Answers the modal forms that open until it is disposed, one answer each in turn, and
+        /// records their titles. A form past the last answer is cancelled, so a dialog that should
+        /// not have opened shows in the titles instead of blocking the test. The setup, when
+        /// given, runs on each form before its answer.
         /// </summary>
-        internal static List<string> Answer(params DialogResult[] answers)
+        internal static DialogAnswers Answer(params DialogResult[] answers)
         {
-            return Answer(null, answers);
+            return new DialogAnswers(null, answers);
         }
 
-        internal static List<string> Answer(Action<Form> setup, params DialogResult[] answers)
+        internal static DialogAnswers Answer(Action<Form> setup, params DialogResult[] answers)
         {
-            List<string> seen = new List<string>();
-            List<Form> before = new List<Form>();
-            foreach (Form f in Application.OpenForms)
-            {
-                before.Add(f);
-            }
-            Timer timer = new Timer();
-            timer.Interval = 100;
-            timer.Tick += (s, e) =>
-            {
-                List<Form> open = new List<Form>();
-                foreach (Form f in Application.OpenForms)
-                {
-                    open.Add(f);
-                }
-                foreach (Form f in open)
-                {
-                    if (!before.Contains(f) && f.Visible && f.Modal)
-                    {
-                        before.Add(f);
-                        seen.Add(f.Text);
-                        setup?.Invoke(f);
-                        f.DialogResult = answers[seen.Count - 1];
-                        if (seen.Count == answers.Length)
-                        {
-                            timer.Stop();
-                        }
-                        return;
-                    }
-                }
-            };
-            timer.Start();
-            return seen;
+            return new DialogAnswers(setup, answers);
         }
 
         /// <summary>
@@ -98,6 +68,49 @@ namespace DuplicateLandeza.Tests
                 Application.DoEvents();
                 System.Threading.Thread.Sleep(10);
             }
+        }
+
+        /// <summary>
+        /// Starts the window as Main does, with the settings file in a new folder.
+        /// </summary>
+        internal static scrMain NewWindow()
+        {
+            Program.SettingsFile = Path.Combine(NewFolder(), "settings.xml");
+            Program.LoadSettings();
+            scrMain window = new scrMain();
+            window.Show();
+            return window;
+        }
+
+        /// <summary>
+        /// Presses Start and pumps the window's messages until the scan has ended.
+        /// </summary>
+        internal static void Scan(scrMain window)
+        {
+            Click(window, "btnStart_Click");
+            WaitFor(() => Get<Button>(window, "btnStart").Enabled);
+        }
+
+        /// <summary>
+        /// The pairs of the flat list with the folders' paths left out, each as "a = b" in
+        /// alphabetical order, since which file of a pair the scan meets first is up to the file
+        /// system.
+        /// </summary>
+        internal static List<string> Pairs(scrMain window, params string[] folders)
+        {
+            List<string> pairs = new List<string>();
+            foreach (ListViewItem item in Get<ListView>(window, "lvResult").Items)
+            {
+                List<string> pair = new List<string> { item.Text, item.SubItems[1].Text };
+                foreach (string folder in folders)
+                {
+                    pair = pair.ConvertAll(file => file.Replace(folder + Path.DirectorySeparatorChar, ""));
+                }
+                pair.Sort(StringComparer.Ordinal);
+                pairs.Add(string.Join(" = ", pair));
+            }
+            pairs.Sort();
+            return pairs;
         }
 
         internal static string NewFolder()
@@ -131,6 +144,53 @@ namespace DuplicateLandeza.Tests
             Directory.CreateDirectory(Path.GetDirectoryName(path));
             File.WriteAllText(path, content);
             return path;
+        }
+    }
+
+    internal sealed class DialogAnswers : IDisposable
+    {
+        internal readonly List<string> Seen = new List<string>();
+        private readonly List<Form> known = new List<Form>();
+        private readonly Timer timer = new Timer();
+
+        internal DialogAnswers(Action<Form> setup, DialogResult[] answers)
+        {
+            foreach (Form f in Application.OpenForms)
+            {
+                known.Add(f);
+            }
+            timer.Interval = 50;
+            timer.Tick += (s, e) =>
+            {
+                List<Form> open = new List<Form>();
+                foreach (Form f in Application.OpenForms)
+                {
+                    open.Add(f);
+                }
+                foreach (Form f in open)
+                {
+                    if (!known.Contains(f) && f.Visible && f.Modal)
+                    {
+                        known.Add(f);
+                        Seen.Add(f.Text);
+                        if (Seen.Count > answers.Length)
+                        {
+                            f.DialogResult = DialogResult.Cancel;
+                            return;
+                        }
+                        setup?.Invoke(f);
+                        f.DialogResult = answers[Seen.Count - 1];
+                        return;
+                    }
+                }
+            };
+            timer.Start();
+        }
+
+        public void Dispose()
+        {
+            timer.Stop();
+            timer.Dispose();
         }
     }
 }
