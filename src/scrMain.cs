@@ -1088,7 +1088,7 @@ namespace DuplicateLandeza
 
         private void ShowAbout()
         {
-            MessageBox.Show(Application.ProductName + "\r\nVersion " + Application.ProductVersion + "\r\n\r\nFinds duplicate files.", "About " + Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+            MessageBox.Show("Duplicate Landeza\r\nVersion " + typeof(scrMain).Assembly.GetName().Version + "\r\n\r\nFinds duplicate files.", "About Duplicate Landeza", MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
         private void aboutToolStripMenuItem_Click(object sender, EventArgs e)

@@ -58,14 +58,19 @@ namespace DuplicateLandeza.Tests
 
         /// <summary>
         /// Pumps the window's messages until the condition holds, or fails after the timeout.
+        /// Without pumping, it only waits: while a dialog runs on another thread, Mono's
+        /// windowing is safer with one thread handling messages.
         /// </summary>
-        internal static void WaitFor(Func<bool> condition, int seconds = 20)
+        internal static void WaitFor(Func<bool> condition, int seconds = 20, bool pump = true)
         {
             DateTime end = DateTime.Now.AddSeconds(seconds);
             while (!condition())
             {
                 Assert.True(DateTime.Now < end, "timed out");
-                Application.DoEvents();
+                if (pump)
+                {
+                    Application.DoEvents();
+                }
                 System.Threading.Thread.Sleep(10);
             }
         }
