@@ -644,6 +644,7 @@ namespace DuplicateLandeza
                 btnStart.Enabled = true;
                 btnStop.Enabled = false;
                 timer.Stop();
+                timer_Tick(timer, EventArgs.Empty);
                 toolStripStatusLabelStatus.Text = "Scan ended. Found " + pIntDuplicateFound + " duplicate file(s)";
                 GroupResult();
             }
