@@ -617,8 +617,7 @@ namespace DuplicateLandeza
                 multipleMP3Scanner.StopMultiFolderScan();
                 multipleMP3Scanner = null;
             }
-            pTimesResetCalled = pScansRunning - 1;
-            ResetButtons();
+            EndScan();
         }
 
         internal void ShowStatus()
@@ -641,13 +640,18 @@ namespace DuplicateLandeza
             pTimesResetCalled++;
             if (pTimesResetCalled >= pScansRunning)
             {
-                btnStart.Enabled = true;
-                btnStop.Enabled = false;
-                timer.Stop();
-                timer_Tick(timer, EventArgs.Empty);
-                toolStripStatusLabelStatus.Text = "Scan ended. Found " + pIntDuplicateFound + " duplicate file(s)";
-                GroupResult();
+                EndScan();
             }
+        }
+
+        private void EndScan()
+        {
+            btnStart.Enabled = true;
+            btnStop.Enabled = false;
+            timer.Stop();
+            timer_Tick(timer, EventArgs.Empty);
+            toolStripStatusLabelStatus.Text = "Scan ended. Found " + pIntDuplicateFound + " duplicate file(s)";
+            GroupResult();
         }
 
         private void timer_Tick(object sender, EventArgs e)
@@ -893,7 +897,8 @@ namespace DuplicateLandeza
         /// </summary>
         private void DisplayFileProperties(string original, string duplicate)
         {
-            ShowProperties(PathOnDisk(original), picOriIcon, txtName, txtLocation, lblSize, lblCreated, lblModified, lblAccessed, lblAttributes);
+            original = PathOnDisk(original);
+            ShowProperties(original, picOriIcon, txtName, txtLocation, lblSize, lblCreated, lblModified, lblAccessed, lblAttributes);
             ShowProperties(PathOnDisk(duplicate), picDupIcon, txtDName, txtDLocation, lblDSize, lblDCreated, lblDModified, lblDAccessed, lblDAttributes);
 
             Image preview = pictureBoxPreview.Image;
@@ -905,7 +910,7 @@ namespace DuplicateLandeza
             try
             {
                 // Read into memory, so the picture file is not held open.
-                pictureBoxPreview.Image = Image.FromStream(new MemoryStream(File.ReadAllBytes(PathOnDisk(original))));
+                pictureBoxPreview.Image = Image.FromStream(new MemoryStream(File.ReadAllBytes(original)));
             }
             catch
             {
@@ -1062,10 +1067,6 @@ namespace DuplicateLandeza
 
         private void ShowMonitorState(bool monitoring)
         {
-            if (IsDisposed)
-            {
-                return;
-            }
             startToolStripMenuItem.Enabled = !monitoring;
             stopToolStripMenuItem.Enabled = monitoring;
             startStopMonitoringFoldersToolStripMenuItem.Text = monitoring ? "Stop &monitoring folders" : "Start &monitoring folders";
@@ -1139,6 +1140,9 @@ namespace DuplicateLandeza
                 {
                     components.Dispose();
                 }
+                // The monitor's events are static: a disposed window must not stay on them.
+                FolderMonitor.MonitoringStarted -= new EventHandler(FolderMonitor_MonitoringStarted);
+                FolderMonitor.MonitoringStopped -= new EventHandler(FolderMonitor_MonitoringStopped);
             }
             // The base call runs on both paths, so the form still frees its window handle when
             // disposing is false.

@@ -103,9 +103,8 @@ namespace DuplicateLandeza.Tests
             Mp3(folder, "a.mp3", SoundX, "Band", "One");
             Mp3(folder, "b.mp3", SoundY, "Band", "Two");
             Mp3(folder, "c.mp3", SoundY);
-            using (scrMain window = TestSupport.NewWindow())
+            using (scrMain window = TestSupport.SingleFolderWindow(folder))
             {
-                TestSupport.Get<ComboBox>(window, "cbSingleFolder").Text = folder;
                 ChooseTags(window, true, true, false, false);
                 Assert.False(TestSupport.Get<ComboBox>(window, "cbScanTypes").Enabled);
                 Assert.False(TestSupport.Get<CheckBox>(window, "chkScanCompress").Enabled);
@@ -131,9 +130,8 @@ namespace DuplicateLandeza.Tests
             Mp3(folder, "untagged.mp3", SoundX);
             Mp3(folder, "header.mp3", SoundX, id3v2: true);
             Mp3(folder, "other.mp3", SoundY, "Band", "One");
-            using (scrMain window = TestSupport.NewWindow())
+            using (scrMain window = TestSupport.SingleFolderWindow(folder))
             {
-                TestSupport.Get<ComboBox>(window, "cbSingleFolder").Text = folder;
                 ChooseTags(window, false, false, false, true);
                 TestSupport.Scan(window);
                 List<string> rows = Rows(window, folder);

@@ -22,8 +22,7 @@ namespace DuplicateLandeza.Tests
             TestSupport.Write(folder, "two2.txt", "22");
             TestSupport.Write(folder, "three1.txt", "333");
             TestSupport.Write(folder, "three2.txt", "333");
-            scrMain window = TestSupport.NewWindow();
-            TestSupport.Get<ComboBox>(window, "cbSingleFolder").Text = folder;
+            scrMain window = TestSupport.SingleFolderWindow(folder);
             TestSupport.Scan(window);
             Assert.Equal(3, Flat(window).Items.Count);
             return window;
@@ -72,9 +71,8 @@ namespace DuplicateLandeza.Tests
             TestSupport.Write(folder, "c1.txt", "text");
             TestSupport.Write(folder, "c2.txt", "text");
             TestSupport.Write(folder, "c3.txt", "text");
-            using (scrMain window = TestSupport.NewWindow())
+            using (scrMain window = TestSupport.SingleFolderWindow(folder))
             {
-                TestSupport.Get<ComboBox>(window, "cbSingleFolder").Text = folder;
                 TestSupport.Scan(window);
                 Assert.Equal(3, Flat(window).Items.Count);
 
@@ -128,9 +126,8 @@ namespace DuplicateLandeza.Tests
             string first = TestSupport.Write(folder, "first.sh", script);
             string second = TestSupport.Write(folder, "second.sh", script);
             System.Diagnostics.Process.Start("chmod", "+x " + first + " " + second).WaitForExit();
-            using (scrMain window = TestSupport.NewWindow())
+            using (scrMain window = TestSupport.SingleFolderWindow(folder))
             {
-                TestSupport.Get<ComboBox>(window, "cbSingleFolder").Text = folder;
                 TestSupport.Scan(window);
                 ListViewItem item = Flat(window).Items[0];
                 item.Selected = true;
@@ -302,9 +299,8 @@ namespace DuplicateLandeza.Tests
             string folder = TestSupport.NewFolder();
             string loose = TestSupport.Write(folder, "a.txt", "zipped content");
             string archive = TestSupport.Zip(Path.Combine(folder, "pack.zip"), loose, "a.txt");
-            using (scrMain window = TestSupport.NewWindow())
+            using (scrMain window = TestSupport.SingleFolderWindow(folder))
             {
-                TestSupport.Get<ComboBox>(window, "cbSingleFolder").Text = folder;
                 TestSupport.Get<CheckBox>(window, "chkScanCompress").Checked = true;
                 TestSupport.Scan(window);
                 ListViewItem item = Flat(window).Items[0];

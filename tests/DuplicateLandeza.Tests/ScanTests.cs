@@ -9,13 +9,6 @@ namespace DuplicateLandeza.Tests
 {
     public class ScanTests
     {
-        private static scrMain SingleFolderWindow(string folder)
-        {
-            scrMain window = TestSupport.NewWindow();
-            TestSupport.Get<ComboBox>(window, "cbSingleFolder").Text = folder;
-            return window;
-        }
-
         [Fact]
         public void SingleFolderListsTheFilesWithTheSameContent()
         {
@@ -25,7 +18,7 @@ namespace DuplicateLandeza.Tests
             TestSupport.Write(folder, "c.txt", "different");
             TestSupport.Write(folder, "sub/d.txt", "other content");
             TestSupport.Write(folder, "sub/e.txt", "other content");
-            using (scrMain window = SingleFolderWindow(folder))
+            using (scrMain window = TestSupport.SingleFolderWindow(folder))
             {
                 TestSupport.Scan(window);
                 Assert.Equal(new[] { "a.txt = b.dat", "sub/d.txt = sub/e.txt" }, TestSupport.Pairs(window, folder));
@@ -103,7 +96,7 @@ namespace DuplicateLandeza.Tests
             TestSupport.Write(folder, "y/N.TXT", "abc");
             TestSupport.Write(folder, "z.txt", "abc");
             TestSupport.Write(folder, "w/z.txt", "abd");
-            using (scrMain window = SingleFolderWindow(folder))
+            using (scrMain window = TestSupport.SingleFolderWindow(folder))
             {
                 TestSupport.Get<ComboBox>(window, "cbScanTypes").SelectedIndex = (int)Program.ScanType.Name;
                 TestSupport.Scan(window);
@@ -122,7 +115,7 @@ namespace DuplicateLandeza.Tests
             TestSupport.Write(folder, "a.txt", "same");
             TestSupport.Write(folder, "sub/b.txt", "same");
             TestSupport.Write(folder, "sub/deeper/c.txt", "same");
-            using (scrMain window = SingleFolderWindow(folder))
+            using (scrMain window = TestSupport.SingleFolderWindow(folder))
             {
                 TestSupport.Get<CheckBox>(window, "chkRecursive").Checked = false;
                 TestSupport.Scan(window);
@@ -141,7 +134,7 @@ namespace DuplicateLandeza.Tests
             string loose = TestSupport.Write(folder, "a.txt", "zipped content");
             string notSame = TestSupport.Write(TestSupport.NewFolder(), "b.txt", "zipped cOntent");
             TestSupport.Zip(Path.Combine(folder, "pack.zip"), loose, "inner/a.txt", notSame, "inner/b.txt");
-            using (scrMain window = SingleFolderWindow(folder))
+            using (scrMain window = TestSupport.SingleFolderWindow(folder))
             {
                 TestSupport.Scan(window);
                 Assert.Empty(TestSupport.Pairs(window, folder));
@@ -160,7 +153,7 @@ namespace DuplicateLandeza.Tests
             TestSupport.Write(folder, "b.txt", "same");
             TestSupport.Write(folder, "c.log", "same");
             TestSupport.Write(folder, "d.log", "same");
-            using (scrMain window = SingleFolderWindow(folder))
+            using (scrMain window = TestSupport.SingleFolderWindow(folder))
             {
                 Program.Conf.CustomFileTypes = "*.log,";
                 TestSupport.Set(window, "customSearchString", "*.log,");
@@ -194,7 +187,7 @@ namespace DuplicateLandeza.Tests
             TestSupport.Write(folder, "new2.txt", "new");
             TestSupport.Write(folder, "big1.txt", new string('b', 3000));
             TestSupport.Write(folder, "big2.txt", new string('b', 3000));
-            using (scrMain window = SingleFolderWindow(folder))
+            using (scrMain window = TestSupport.SingleFolderWindow(folder))
             {
                 TestSupport.Get<ComboBox>(window, "cbFileTypes").SelectedIndex = 1;
                 using (TestSupport.Answer(dialog =>
@@ -239,7 +232,7 @@ namespace DuplicateLandeza.Tests
             string folder = TestSupport.NewFolder();
             TestSupport.Write(folder, "empty1", "");
             TestSupport.Write(folder, "empty2", "");
-            using (scrMain window = SingleFolderWindow(folder))
+            using (scrMain window = TestSupport.SingleFolderWindow(folder))
             {
                 TestSupport.Scan(window);
                 Assert.Empty(TestSupport.Pairs(window, folder));
@@ -288,7 +281,7 @@ namespace DuplicateLandeza.Tests
             {
                 TestSupport.Write(folder, "f" + i, "same");
             }
-            using (scrMain window = SingleFolderWindow(folder))
+            using (scrMain window = TestSupport.SingleFolderWindow(folder))
             {
                 // The window handles no message until Stop, so the scan waits on its first find.
                 TestSupport.Click(window, "btnStart_Click");

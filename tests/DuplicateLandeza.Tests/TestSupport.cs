@@ -118,6 +118,16 @@ namespace DuplicateLandeza.Tests
             return pairs;
         }
 
+        /// <summary>
+        /// A new window set to scan one folder.
+        /// </summary>
+        internal static scrMain SingleFolderWindow(string folder)
+        {
+            scrMain window = NewWindow();
+            Get<ComboBox>(window, "cbSingleFolder").Text = folder;
+            return window;
+        }
+
         internal static string NewFolder()
         {
             string folder = Path.Combine(Path.GetTempPath(), "dl-" + Guid.NewGuid().ToString("N"));
