@@ -93,16 +93,17 @@ namespace DuplicateLandeza.Tests
             {
                 TestSupport.WaitFor(() => Indexed().Count == 1, pump: false);
                 string copy = Drop(folder, "copy.txt", "asked content");
-                scrMonitorActions dialog = WaitForDialog();
-                Assert.Equal(original, TestSupport.Get<TextBox>(dialog, "txtOriginal").Text);
-                Assert.Equal(copy, TestSupport.Get<TextBox>(dialog, "txtDuplicate").Text);
-                dialog.Invoke((Action)(() => TestSupport.Get<Button>(dialog, "btnDelete").PerformClick()));
+                scrMonitorActions first = WaitForDialog(null);
+                Assert.Equal(original, TestSupport.Get<TextBox>(first, "txtOriginal").Text);
+                Assert.Equal(copy, TestSupport.Get<TextBox>(first, "txtDuplicate").Text);
+                Press(first, "btnDelete");
                 TestSupport.WaitFor(() => !File.Exists(copy), pump: false);
 
                 string kept = Drop(folder, "kept.txt", "asked content");
-                dialog = WaitForDialog();
-                dialog.Invoke((Action)(() => TestSupport.Get<Button>(dialog, "btnKeep").PerformClick()));
-                TestSupport.WaitFor(() => !dialog.Visible, pump: false);
+                scrMonitorActions second = WaitForDialog(first);
+                Assert.Equal(kept, TestSupport.Get<TextBox>(second, "txtDuplicate").Text);
+                Press(second, "btnKeep");
+                TestSupport.WaitFor(() => !second.Visible, pump: false);
                 Assert.True(File.Exists(kept));
                 Assert.True(File.Exists(original));
             }
@@ -114,14 +115,18 @@ namespace DuplicateLandeza.Tests
             }
         }
 
-        private static scrMonitorActions WaitForDialog()
+        /// <summary>
+        /// Waits for a dialog other than the one shown before, which may still be listed as open
+        /// while its thread ends.
+        /// </summary>
+        private static scrMonitorActions WaitForDialog(scrMonitorActions before)
         {
             scrMonitorActions found = null;
             TestSupport.WaitFor(() =>
             {
                 foreach (Form form in new ArrayList(Application.OpenForms))
                 {
-                    if (form is scrMonitorActions && form.Visible)
+                    if (form is scrMonitorActions && form != before && form.Visible)
                     {
                         found = (scrMonitorActions)form;
                     }
@@ -129,6 +134,16 @@ namespace DuplicateLandeza.Tests
                 return found != null;
             }, pump: false);
             return found;
+        }
+
+        /// <summary>
+        /// Presses a button of the dialog on the dialog's own thread, and fails instead of waiting
+        /// for good when that thread does not take it.
+        /// </summary>
+        private static void Press(Form dialog, string button)
+        {
+            IAsyncResult pressed = dialog.BeginInvoke((Action)(() => TestSupport.Get<Button>(dialog, button).PerformClick()));
+            Assert.True(pressed.AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(20)), button + " was not pressed");
         }
 
         [Fact]
