@@ -1213,7 +1213,7 @@ namespace DuplicateLandeza
         /// <summary>
         /// Clears every remembered folder list, both in the configuration and in the matching
         /// controls, and turns off folder exclusion. Each list is cleared in both places so the two
-        /// stay the same.
+        /// stay the same, and the cleared settings are saved so that they last.
         /// </summary>
         private void toolStripMenuItem16_Click(object sender, EventArgs e)
         {
@@ -1229,6 +1229,7 @@ namespace DuplicateLandeza
             chkMultipleExclude.Checked = false;
             Program.Conf.SingleFoldersScannedPaths.Clear();
             cbSingleFolder.Items.Clear();
+            Program.SaveSettings();
         }
 
         private void toolStrip1_ItemClicked(object sender, ToolStripItemClickedEventArgs e)

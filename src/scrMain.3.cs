@@ -56,9 +56,17 @@ namespace DuplicateLandeza
         private void cotentsToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // The help page is opened by path under the program folder through the shell, so the
-            // default program for .htm files displays it. Process.Start throws if the file is
-            // missing. The path is combined, because another program gets it as it is.
-            Process.Start(Path.Combine(System.Windows.Forms.Application.StartupPath, "help", "default.htm"));
+            // default program for .htm files displays it. When it cannot be opened, for example
+            // when the file is missing, the error is shown. The path is combined, because another
+            // program gets it as it is.
+            try
+            {
+                Process.Start(Path.Combine(System.Windows.Forms.Application.StartupPath, "help", "default.htm"));
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "Error Opening Help", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            }
         }
 
         private void DeletebothToolStripMenuItem_Click(object sender, EventArgs e)

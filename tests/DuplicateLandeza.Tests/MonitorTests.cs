@@ -204,6 +204,21 @@ namespace DuplicateLandeza.Tests
             }
         }
 
+        /// <summary>
+        /// Under this Mono the page is not handed to the desktop, so the error shows instead.
+        /// </summary>
+        [Fact]
+        public void HelpContentsThatCannotOpenThePageShowsTheErrorAndTheWindowStays()
+        {
+            using (scrMain window = TestSupport.NewWindow())
+            using (DialogAnswers answers = TestSupport.Answer(DialogResult.OK))
+            {
+                TestSupport.Click(window, "cotentsToolStripMenuItem_Click");
+                Assert.Equal(new[] { "Error Opening Help" }, answers.Seen);
+                Assert.True(window.Visible);
+            }
+        }
+
         [Fact]
         public void ClosingHidesTheWindowToTheTrayAndExitEndsIt()
         {

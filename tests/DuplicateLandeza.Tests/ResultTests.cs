@@ -490,5 +490,18 @@ namespace DuplicateLandeza.Tests
                 Assert.Empty(Program.Conf.SingleFoldersScannedPaths);
             }
         }
+
+        [Fact]
+        public void ClearedFolderHistoryStaysClearedAfterARestart()
+        {
+            using (scrMain window = TestSupport.NewWindow())
+            {
+                Program.Conf.CompareTargetFoldersPaths.Add(TestSupport.NewFolder());
+                Program.SaveSettings();
+                TestSupport.Click(window, "toolStripMenuItem16_Click");
+            }
+            Program.LoadSettings();
+            Assert.Empty(Program.Conf.CompareTargetFoldersPaths);
+        }
     }
 }
