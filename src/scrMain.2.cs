@@ -566,9 +566,18 @@ namespace DuplicateLandeza
                                 try
                                 {
                                     grp = item.Group;
+                                    // A checked item whose group an earlier one took out has none.
+                                    if (grp == null)
+                                    {
+                                        continue;
+                                    }
                                     File.Delete(grp.Name);
-                                    // Removing the group takes the group itself out of the grouped
-                                    // list.
+                                    // The group's items, the duplicates of the deleted original,
+                                    // leave the grouped list with the group.
+                                    foreach (ListViewItem member in new System.Collections.ArrayList(grp.Items))
+                                    {
+                                        member.Remove();
+                                    }
                                     lvGrouped.Groups.Remove(grp);
                                 }
                                 catch (System.Exception ex)

@@ -230,6 +230,22 @@ namespace DuplicateLandeza.Tests
                 }
                 Assert.False(File.Exists(grouped[0][0]));
                 Assert.Single(Grouped(window).Groups);
+                Assert.Empty(Grouped(window).Items);
+
+                // Both checked duplicates of one original leave with its group.
+                TestSupport.Write(folder, "four1.txt", "4444");
+                TestSupport.Write(folder, "four2.txt", "4444");
+                TestSupport.Write(folder, "four3.txt", "4444");
+                TestSupport.Scan(window);
+                grouped = Check(window, 0, 1);
+                using (TestSupport.Answer(DialogResult.Yes))
+                {
+                    TestSupport.Click(window, "originalsToolStripMenuItem_Click");
+                }
+                Assert.False(File.Exists(grouped[0][0]));
+                Assert.True(File.Exists(grouped[0][1]) && File.Exists(grouped[1][1]));
+                Assert.Empty(Grouped(window).Items);
+                Assert.Empty(TestSupport.Get<ListBox>(window, "lbErrors").Items);
             }
         }
 
