@@ -599,20 +599,21 @@ namespace DuplicateLandeza
         }
 
         /// <summary>
-        /// Works on the flat list only, whichever view is shown. It deletes the duplicate first,
-        /// then the original.
+        /// Works on the list shown, as the rest of its menu does. It deletes the second column's
+        /// file first, then the item text's.
         /// </summary>
         private void bothToolStripMenuItem1_Click(object sender, EventArgs e)
         {
             DialogResult res;
+            ListView list = lvResult.Visible ? lvResult : lvGrouped;
             try
             {
-                if (lvResult.CheckedItems.Count > 0)
+                if (list.CheckedItems.Count > 0)
                 {
                     res = MessageBox.Show("Permenantly delete BOTH checked files?", "Delete Both", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation);
                     if (res == DialogResult.Yes)
                     {
-                        foreach (ListViewItem item in lvResult.CheckedItems)
+                        foreach (ListViewItem item in list.CheckedItems)
                         {
                             try
                             {

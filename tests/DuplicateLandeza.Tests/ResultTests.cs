@@ -275,6 +275,24 @@ namespace DuplicateLandeza.Tests
                 Assert.Equal(3, files.Count);
                 Assert.Single(Flat(window).Items);
                 Assert.Empty(Grouped(window).Items);
+
+                // The right click menu's Both takes the pair checked in the grouped view, not a
+                // row left checked in the flat list behind it.
+                TestSupport.Write(folder, "four1.txt", "4444");
+                TestSupport.Write(folder, "four2.txt", "4444");
+                TestSupport.Write(folder, "five1.txt", "55555");
+                TestSupport.Write(folder, "five2.txt", "55555");
+                TestSupport.Scan(window);
+                ShowGrouped(window, false);
+                List<string[]> hidden = Check(window, 0);
+                ShowGrouped(window, true);
+                files = Check(window, 1);
+                using (TestSupport.Answer(DialogResult.Yes))
+                {
+                    TestSupport.Click(window, "bothToolStripMenuItem1_Click");
+                }
+                Assert.True(File.Exists(hidden[0][0]) && File.Exists(hidden[0][1]));
+                Assert.False(File.Exists(files[0][0]) || File.Exists(files[0][1]));
             }
         }
 
