@@ -163,10 +163,9 @@ namespace DuplicateLandeza
                 switch (FilterDateRange)
                 {
                     case 0: // equal to
-                        // This is an exact DateTime comparison, including the time of day down to
-                        // ticks. A file matches only if its timestamp equals the parsed value
-                        // exactly; a date with no time parses to midnight.
-                        if (FileDateTime == FilterDateFromVale)
+                        // Only the calendar dates are compared: a file matches when its timestamp
+                        // falls on the chosen day, at any time of that day.
+                        if (FileDateTime.Date == FilterDateFromVale.Date)
                         {
                             CheckDateOk = true;
                         }
@@ -251,8 +250,7 @@ namespace DuplicateLandeza
                     if (pScanType == Program.ScanType.Size)
                     {
                         // The path is stored as the key and the size or lowered name as the value.
-                        // Keys must be unique, so an already-stored path makes Add throw; the
-                        // caller's catch logs that exception.
+                        // Each file is scanned once, so its path is added once.
                         slTempStorage.Add(File, fi.Length);
                     }
                     else if (pScanType == Program.ScanType.Name)
@@ -304,14 +302,17 @@ namespace DuplicateLandeza
 
                             string FileExtType = (string)etr.Current;
                             // Each extension pattern is searched separately. A file that matches
-                            // two patterns is returned twice, and its second Add under the same
-                            // path key throws; the surrounding catch logs that exception.
+                            // two patterns is returned twice, and scanned only the first time.
                             string[] arrFiles = Directory.GetFiles(pFolderToScan, FileExtType, SearchOption.TopDirectoryOnly);
 
                             pTotalFiles = pTotalFiles + arrFiles.Length;
 
                             foreach (string File in arrFiles)
                             {
+                                if (ListedBefore(File))
+                                {
+                                    continue;
+                                }
 
                                 try
                                 {
@@ -327,9 +328,10 @@ namespace DuplicateLandeza
                                                 // ZipInputStream reads the entries in order from the
                                                 // stream. Size and Crc come from the local headers,
                                                 // so an archive that stores them only after the data
-                                                // can give -1 or 0 here.
-                                                ZipInputStream z = new ZipInputStream(System.IO.File.OpenRead(File));
+                                                // can give -1 or 0 here. The archive is closed when
+                                                // its entries are read or reading fails.
                                                 ZipEntry ent;
+                                                using (ZipInputStream z = new ZipInputStream(System.IO.File.OpenRead(File)))
                                                 while ((ent = z.GetNextEntry()) != null)
                                                 {
                                                     try
@@ -471,6 +473,10 @@ namespace DuplicateLandeza
 
                                         foreach (string File in arrFiles)
                                         {
+                                            if (ListedBefore(File))
+                                            {
+                                                continue;
+                                            }
 
 
                                             try
@@ -482,8 +488,8 @@ namespace DuplicateLandeza
                                                     {
                                                         try
                                                         {
-                                                            ZipInputStream z = new ZipInputStream(System.IO.File.OpenRead(File));
                                                             ZipEntry ent;
+                                                            using (ZipInputStream z = new ZipInputStream(System.IO.File.OpenRead(File)))
                                                             while ((ent = z.GetNextEntry()) != null)
                                                             {
                                                                 try
@@ -593,13 +599,18 @@ namespace DuplicateLandeza
 
                                     // AllDirectories already returns every level beneath Folder,
                                     // so the loop below visits each descendant once without
-                                    // recursing further.
+                                    // recursing further. It skips the descendants that are
+                                    // excluded or lie below an excluded folder.
                                     arrFolders2 = Directory.GetDirectories(Folder, "*.*", SearchOption.AllDirectories);
                                     scanFolders += arrFolders2.Length; 
 
                                     
                                     foreach (string FolderXXXXX in arrFolders2)
                                     {
+                                        if (IsExcludedFolder(FolderXXXXX))
+                                        {
+                                            continue;
+                                        }
                                         try
                                         {
                                             IEnumerator etrSub = pFileExtensions.Values.GetEnumerator();
@@ -611,6 +622,10 @@ namespace DuplicateLandeza
 
                                                 foreach (string File in arrFiles)
                                                 {
+                                                    if (ListedBefore(File))
+                                                    {
+                                                        continue;
+                                                    }
 
 
                                                     try
@@ -622,8 +637,8 @@ namespace DuplicateLandeza
                                                             {
                                                                 try
                                                                 {
-                                                                    ZipInputStream z = new ZipInputStream(System.IO.File.OpenRead(File));
                                                                     ZipEntry ent;
+                                                                    using (ZipInputStream z = new ZipInputStream(System.IO.File.OpenRead(File)))
                                                                     while ((ent = z.GetNextEntry()) != null)
                                                                     {
                                                                         try
@@ -765,6 +780,10 @@ namespace DuplicateLandeza
 
                             foreach (string File in arrFiles)
                             {
+                                if (ListedBefore(File))
+                                {
+                                    continue;
+                                }
                                 try
                                 {
                                     fi = new FileInfo(File);
@@ -774,8 +793,8 @@ namespace DuplicateLandeza
                                         {
                                             try
                                             {
-                                                ZipInputStream z = new ZipInputStream(System.IO.File.OpenRead(File));
                                                 ZipEntry ent;
+                                                using (ZipInputStream z = new ZipInputStream(System.IO.File.OpenRead(File)))
                                                 while ((ent = z.GetNextEntry()) != null)
                                                 {
                                                     try
@@ -903,6 +922,7 @@ namespace DuplicateLandeza
         {
             int scanFolders = 0;
             pTotalFiles = 0;
+            pHtSameSizeFiles = new Hashtable();
 
             SortedList slTemp = new SortedList();
 
@@ -1002,8 +1022,18 @@ namespace DuplicateLandeza
 
                         // The descendants are listed even when Folder itself was excluded above.
                         // The check inside the loop re-tests Folder rather than each descendant,
-                        // so descendants are never excluded on their own.
-                        string[] arrFolders2 = Directory.GetDirectories(Folder, "*.*", SearchOption.AllDirectories);
+                        // so descendants are never excluded on their own. A folder whose
+                        // descendants cannot be listed is logged and skipped.
+                        string[] arrFolders2;
+                        try
+                        {
+                            arrFolders2 = Directory.GetDirectories(Folder, "*.*", SearchOption.AllDirectories);
+                        }
+                        catch (Exception ex)
+                        {
+                            pMainForm.Invoke(pMainForm.delLogError, ex.Message);
+                            continue;
+                        }
 
                         foreach (string FolderXXXXX in arrFolders2)
                         {
@@ -1094,10 +1124,12 @@ namespace DuplicateLandeza
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
-                // If building the source list fails outside the per-file catches, no target folder
-                // is compared and delResetBtn is never posted.
+                // If building the source list fails outside the per-folder catches, the error is
+                // logged and the scan ends with no target folder compared.
+                pMainForm.Invoke(pMainForm.delLogError, ex.Message);
+                pMainForm.Invoke(pMainForm.delResetBtn);
                 return;
             }
 
@@ -1131,6 +1163,10 @@ namespace DuplicateLandeza
 
                                 foreach (string File in arrFiles)
                                 {
+                                    if (ListedBefore(File))
+                                    {
+                                        continue;
+                                    }
 
                                     try
                                     {
@@ -1184,6 +1220,10 @@ namespace DuplicateLandeza
 
                                             foreach (string File in arrFiles)
                                             {
+                                                if (ListedBefore(File))
+                                                {
+                                                    continue;
+                                                }
 
 
                                                 try
@@ -1236,6 +1276,10 @@ namespace DuplicateLandeza
 
                                                     foreach (string File2 in arrFiles2)
                                                     {
+                                                        if (ListedBefore(File2))
+                                                        {
+                                                            continue;
+                                                        }
 
                                                         try
                                                         {
@@ -1314,6 +1358,10 @@ namespace DuplicateLandeza
 
                                 foreach (string File in arrFiles)
                                 {
+                                    if (ListedBefore(File))
+                                    {
+                                        continue;
+                                    }
 
 
                                     try
@@ -1401,6 +1449,36 @@ namespace DuplicateLandeza
                     return true;
                 }
             }
+            return false;
+        }
+
+        /// <summary>
+        /// Whether the folder, or a folder between it and pFolderToScan, is in the exclusion list
+        /// of lowercased full paths.
+        /// </summary>
+        private bool IsExcludedFolder(string Folder)
+        {
+            for (string Parent = Folder; Parent.Length > pFolderToScan.Length; Parent = Path.GetDirectoryName(Parent))
+            {
+                if (pExcludeFolder.Contains(Parent.ToLower()))
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// Whether this scan has listed the file before, as it does a file that two patterns
+        /// match. Each file is then scanned once: it is neither paired with itself nor listed twice.
+        /// </summary>
+        private bool ListedBefore(string FilePath)
+        {
+            if (pHtSameSizeFiles.Contains(FilePath))
+            {
+                return true;
+            }
+            pHtSameSizeFiles.Add(FilePath, FilePath);
             return false;
         }
     }
