@@ -37,6 +37,7 @@ namespace DuplicateLandeza.Tests
             TestSupport.Write(first, "a1.txt", "first");
             TestSupport.Write(first, "a2.txt", "first");
             TestSupport.Write(first, "skip/a3.txt", "first");
+            TestSupport.Write(first, "keep/skip/deeper/a4.txt", "first");
             TestSupport.Write(second, "b1.txt", "second");
             TestSupport.Write(second, "b2.txt", "second");
             TestSupport.Write(second, "b3.txt", "first");
@@ -48,13 +49,14 @@ namespace DuplicateLandeza.Tests
                 TestSupport.Get<ListBox>(window, "lbMultiple").Items.AddRange(new object[] { first, second });
                 TestSupport.Get<CheckBox>(window, "chkMultipleExclude").Checked = true;
                 TestSupport.Get<ListBox>(window, "lbMultipleExclude").Items.Add(Path.Combine(first, "skip"));
+                TestSupport.Get<ListBox>(window, "lbMultipleExclude").Items.Add(Path.Combine(first, "keep", "skip"));
                 TestSupport.Scan(window);
                 Assert.Equal(2, TestSupport.Get<ArrayList>(window, "aryMultipleScanThreads").Count);
                 Assert.Equal(new[] { "a1.txt = a2.txt", "b1.txt = b2.txt" }, TestSupport.Pairs(window, first, second));
 
                 TestSupport.Get<CheckBox>(window, "chkMultipleExclude").Checked = false;
                 TestSupport.Scan(window);
-                Assert.Equal(3, TestSupport.Get<ListView>(window, "lvResult").Items.Count);
+                Assert.Equal(4, TestSupport.Get<ListView>(window, "lvResult").Items.Count);
             }
         }
 
@@ -134,6 +136,12 @@ namespace DuplicateLandeza.Tests
             string loose = TestSupport.Write(folder, "a.txt", "zipped content");
             string notSame = TestSupport.Write(TestSupport.NewFolder(), "b.txt", "zipped cOntent");
             TestSupport.Zip(Path.Combine(folder, "pack.zip"), loose, "inner/a.txt", notSame, "inner/b.txt");
+            string[] broken =
+            {
+                TestSupport.Write(folder, "broken.zip", "not a zip"),
+                TestSupport.Write(folder, "sub/broken.zip", "not a zip either"),
+                TestSupport.Write(folder, "sub/deeper/broken.zip", "still not a zip")
+            };
             using (scrMain window = TestSupport.SingleFolderWindow(folder))
             {
                 TestSupport.Scan(window);
@@ -142,6 +150,16 @@ namespace DuplicateLandeza.Tests
                 TestSupport.Get<CheckBox>(window, "chkScanCompress").Checked = true;
                 TestSupport.Scan(window);
                 Assert.Equal(new[] { "ZIP->pack.zip:inner/a.txt = a.txt" }, TestSupport.Pairs(window, folder));
+
+                // An archive that cannot be read is left closed, at any level, with or without
+                // subfolders.
+                foreach (string archive in broken)
+                {
+                    new FileStream(archive, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
+                }
+                TestSupport.Get<CheckBox>(window, "chkRecursive").Checked = false;
+                TestSupport.Scan(window);
+                new FileStream(broken[0], FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
             }
         }
 
@@ -160,6 +178,11 @@ namespace DuplicateLandeza.Tests
                 TestSupport.Get<ComboBox>(window, "cbFileTypes").SelectedIndex = 1;
                 Assert.True(TestSupport.Get<Button>(window, "btnCustomOptions").Enabled);
 
+                TestSupport.Scan(window);
+                Assert.Equal(new[] { "c.log = d.log" }, TestSupport.Pairs(window, folder));
+
+                // c.log fits both patterns, and is still neither paired with itself nor listed twice.
+                TestSupport.Set(window, "customSearchString", "*.log,c*,");
                 TestSupport.Scan(window);
                 Assert.Equal(new[] { "c.log = d.log" }, TestSupport.Pairs(window, folder));
 
@@ -207,6 +230,12 @@ namespace DuplicateLandeza.Tests
                 Assert.Equal(new[] { "big1.txt = big2.txt", "new1.txt = new2.txt" }, TestSupport.Pairs(window, folder));
 
                 Program.Conf.FilterDateRange = 2;
+                TestSupport.Scan(window);
+                Assert.Equal(new[] { "old1.txt = old2.txt" }, TestSupport.Pairs(window, folder));
+
+                // Equal to takes the chosen day, whatever time of day the picker shows with it.
+                Program.Conf.FilterDateRange = 0;
+                Program.Conf.FilterDateFrom = new DateTime(2001, 1, 1, 15, 15, 0).ToString("dddd dd-MMM-yyyy  hh:mm tt");
                 TestSupport.Scan(window);
                 Assert.Equal(new[] { "old1.txt = old2.txt" }, TestSupport.Pairs(window, folder));
 
