@@ -112,7 +112,6 @@ namespace DuplicateLandeza
 
             internal ID3Tagv2 ID3v2()
             {
-                FileStream fs;
                 ID3Tagv2 RetTag;
 
                 RetTag = new ID3Tagv2();
@@ -120,7 +119,8 @@ namespace DuplicateLandeza
 
                 // The first 6 bytes are "ID3", the major version, the revision and the flags byte.
                 byte[] tagHeader = new byte[6];
-                fs = new FileStream(pFileLocation, FileMode.Open, FileAccess.Read);
+                // The stream is also closed when a frame throws, such as a non-numeric TLEN.
+                using FileStream fs = new FileStream(pFileLocation, FileMode.Open, FileAccess.Read);
                 fs.Read(tagHeader, 0, 6); // read the first 6 bytes of the file
 
                 if ((((char)tagHeader[0]).ToString() + ((char)tagHeader[1]).ToString() + ((char)tagHeader[2]).ToString()) == "ID3")
@@ -203,7 +203,7 @@ namespace DuplicateLandeza
                         position += offset;
 
                         // Flags
-                        // %0abc0000 %0h00kmnp
+                        // %abc00000 %ijk00000: compression, encryption and grouping identity
                         if (offset2 > 0)
                         {
                             int ident = 0;
@@ -217,7 +217,7 @@ namespace DuplicateLandeza
                                 ident++;
                                 TagContent = TagContent + "encrypted; ";
                             }
-                            if ((byte)(tagHeader[position + 1] << 1) > 0x7F) // 'grouping identity'
+                            if ((byte)(tagHeader[position + 1] << 2) > 0x7F) // 'grouping identity'
                             {
                                 ident++;
                             }
@@ -305,9 +305,9 @@ namespace DuplicateLandeza
                     ret = "";
                     num /= 1000; // millisecs
                     int hrs;
-                    // Hours are shown only above 3600 s. Exactly 3600 s takes the minutes branch
-                    // and gives "60:00".
-                    if (num > (60 * 60 * 1))
+                    // Hours are shown from 3600 s on, so exactly 3600 s gives "1:00:00", and
+                    // exactly 60 s gives "01:00".
+                    if (num >= (60 * 60 * 1))
                     {
                         hrs = (int)Math.Floor(((double)num / (60 * 60)));
                         ret = ret + hrs.ToString();
@@ -315,7 +315,7 @@ namespace DuplicateLandeza
                         ret = ret + ":";
                     }
 
-                    if (num > 60)
+                    if (num >= 60)
                     {
                         string tNo;
                         int mins = (int)Math.Floor(((double)num / 60));
@@ -337,7 +337,8 @@ namespace DuplicateLandeza
                     }
                 }
                 // Picture data is never returned as text. The result is "empty" only when no bytes
-                // follow the third zero byte after "image/".
+                // follow the third zero byte after "image/". A mime text without "image/" in the
+                // first 40 bytes is not counted, and the count stops at the end of the frame.
                 if (tagName == "APIC")
                 {
                     byte[] header = new byte[40];
@@ -345,7 +346,7 @@ namespace DuplicateLandeza
                     string head = System.Text.Encoding.ASCII.GetString(header);
                     int start = 0;
                     int pos = head.IndexOf("image/");
-                    while (start < 3)
+                    while (start < 3 && pos >= 0 && pos < tagContentArray.Length)
                     {
                         if (tagContentArray[pos] == 0)
                         {
@@ -354,7 +355,7 @@ namespace DuplicateLandeza
                         pos++;
                     }
                     head = head.Remove(0, head.IndexOf("image/") + 6);
-                    string img = head.Substring(0, head.IndexOf('\0'));
+                    string img = head.Substring(0, Math.Max(0, head.IndexOf('\0')));
                     if (tagContentArray.Length - pos > 0)
                     {
                     }
@@ -376,7 +377,7 @@ namespace DuplicateLandeza
                 int n = ba[3] + ((byte)(ba[2] << 7));
                 n += ((byte)(ba[2] >> 1) + ((byte)(ba[1] << 6))) * 0x100;
                 n += ((byte)(ba[1] >> 2) + ((byte)(ba[0] << 5))) * 0x10000;
-                n += ((byte)(ba[0] >> 3)) * 0xFFFF00;
+                n += ((byte)(ba[0] >> 3)) * 0x1000000;
                 return n;
             }
 
@@ -389,7 +390,7 @@ namespace DuplicateLandeza
             {
                 try
                 {
-                    using (FileStream fs = new FileStream(pFileLocation, FileMode.Open))
+                    using (FileStream fs = new FileStream(pFileLocation, FileMode.Open, FileAccess.Read, FileShare.Read))
                     {
                         int start = 0;
                         int end = 0;

@@ -22,20 +22,22 @@ namespace DuplicateLandeza.Tests
         }
 
         /// <summary>
-        /// An MP3 file: an optional ID3v2 header with a title frame, the audio, and an ID3v1 tag
-        /// when an artist is given.
+        /// An MP3 file: an optional ID3v2 header with a title frame and, when given, a picture
+        /// frame, the audio, and an ID3v1 tag when an artist is given.
         /// </summary>
-        private static string Mp3(string folder, string name, byte[] audio, string artist = null, string title = "", string album = "", bool id3v2 = false)
+        private static string Mp3(string folder, string name, byte[] audio, string artist = null, string title = "", string album = "", bool id3v2 = false, string picture = null)
         {
             List<byte> bytes = new List<byte>();
             if (id3v2)
             {
-                byte[] text = Encoding.ASCII.GetBytes("\0Header Title");
+                List<byte> frames = Frame("TIT2", "\0Header Title");
+                if (picture != null)
+                {
+                    frames.AddRange(Frame("APIC", picture));
+                }
                 bytes.AddRange(Encoding.ASCII.GetBytes("ID3"));
-                bytes.AddRange(new byte[] { 3, 0, 0, 0, 0, 0, (byte)(10 + text.Length) });
-                bytes.AddRange(Encoding.ASCII.GetBytes("TIT2"));
-                bytes.AddRange(new byte[] { 0, 0, 0, (byte)text.Length, 0, 0 });
-                bytes.AddRange(text);
+                bytes.AddRange(new byte[] { 3, 0, 0, 0, 0, 0, (byte)frames.Count });
+                bytes.AddRange(frames);
             }
             bytes.AddRange(audio);
             if (artist != null)
@@ -51,6 +53,14 @@ namespace DuplicateLandeza.Tests
             string path = Path.Combine(folder, name);
             File.WriteAllBytes(path, bytes.ToArray());
             return path;
+        }
+
+        private static List<byte> Frame(string id, string content)
+        {
+            List<byte> frame = new List<byte>(Encoding.ASCII.GetBytes(id));
+            frame.AddRange(new byte[] { 0, 0, 0, (byte)content.Length, 0, 0 });
+            frame.AddRange(Encoding.ASCII.GetBytes(content));
+            return frame;
         }
 
         private static byte[] Field(string text, int length)
@@ -100,8 +110,9 @@ namespace DuplicateLandeza.Tests
         public void SingleFolderPairsTheChosenTags()
         {
             string folder = TestSupport.NewFolder();
-            Mp3(folder, "a.mp3", SoundX, "Band", "One");
-            Mp3(folder, "b.mp3", SoundY, "Band", "Two");
+            // Picture frames whose mime text lacks "image/", or with only two zero bytes after it.
+            Mp3(folder, "a.mp3", SoundX, "Band", "One", id3v2: true, picture: "\0JPG\0\u0003\0pixels");
+            Mp3(folder, "b.mp3", SoundY, "Band", "Two", id3v2: true, picture: "\0image/png\0\u0003\0pixels");
             Mp3(folder, "c.mp3", SoundY);
             using (scrMain window = TestSupport.SingleFolderWindow(folder))
             {
@@ -127,9 +138,11 @@ namespace DuplicateLandeza.Tests
         {
             string folder = TestSupport.NewFolder();
             Mp3(folder, "tagged.mp3", SoundX, "Band", "One");
-            Mp3(folder, "untagged.mp3", SoundX);
+            string untagged = Mp3(folder, "untagged.mp3", SoundX);
             Mp3(folder, "header.mp3", SoundX, id3v2: true);
             Mp3(folder, "other.mp3", SoundY, "Band", "One");
+            // A player that reads the file lets it be read, not written.
+            using (new FileStream(untagged, FileMode.Open, FileAccess.Read, FileShare.Read))
             using (scrMain window = TestSupport.SingleFolderWindow(folder))
             {
                 ChooseTags(window, false, false, false, true);
