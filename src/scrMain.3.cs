@@ -152,7 +152,8 @@ namespace DuplicateLandeza
             /// This runs on the scanning thread and hands every update to the form through Invoke,
             /// which blocks until the UI thread has handled it. The form's delegate fields must be
             /// set, and the form must still exist, before any scan starts; otherwise Invoke throws,
-            /// and the catch blocks here report through the same Invoke call.
+            /// and the catch blocks here report through the same Invoke call, up to the outermost
+            /// one of ScanFolder, which lets its own failure go.
             /// </summary>
             private void fastScan_SameFileSizeDetectedEvent(string ErrorMsg, System.Windows.Forms.ListViewItem lvi, long FileLength)
             {
@@ -188,8 +189,8 @@ namespace DuplicateLandeza
             }
 
             /// <summary>
-            /// ExcludedFolders is stored but ScanFolder never reads it, so no folder is skipped
-            /// because of it.
+            /// ScanFolder skips each folder of ExcludedFolders, keyed by its lowercased path, and
+            /// every folder beneath it.
             /// </summary>
             protected internal ScannerEngine(string FolderToScan, bool RecursiveFolder, scrMain MainFormInstance, bool DetectArtist, bool DetectTitle, bool DetectAlbum, bool DetectAudio, Hashtable ExcludedFolders)
                 : this()
@@ -202,6 +203,21 @@ namespace DuplicateLandeza
                 pDetectArtist = DetectArtist;
                 pDetectAudio = DetectAudio;
                 pDetectTitle = DetectTitle;
+            }
+
+            /// <summary>
+            /// Whether Folder, or a folder between it and the root, is in the exclusion table.
+            /// </summary>
+            private bool IsExcluded(string Folder)
+            {
+                for (string f = Folder; f != null && f.Length > pFolderToScan.Length; f = System.IO.Path.GetDirectoryName(f))
+                {
+                    if (pHashExcludedFolders.Contains(f.ToLower()))
+                    {
+                        return true;
+                    }
+                }
+                return false;
             }
 
             /// <summary>
@@ -375,7 +391,11 @@ namespace DuplicateLandeza
                                     // A failure while reading one top-level subfolder, including
                                     // its own listing, is logged by the catch at the end of this
                                     // block, and the scan carries on with the next top-level
-                                    // subfolder.
+                                    // subfolder. An excluded subfolder is skipped with its subtree.
+                                    if (IsExcluded(DirectoryName))
+                                    {
+                                        continue;
+                                    }
                                     string[] TempOriginalFile = System.IO.Directory.GetFiles(DirectoryName, "*.mp3", System.IO.SearchOption.TopDirectoryOnly);
                                     foreach (string TempFiles in TempOriginalFile)
                                     {
@@ -503,6 +523,10 @@ namespace DuplicateLandeza
                                     {
                                         try
                                         {
+                                            if (IsExcluded(SubDirectory))
+                                            {
+                                                continue;
+                                            }
                                             // Called without a SearchOption, GetFiles searches
                                             // only this folder. Deeper folders are already listed
                                             // in TempDirectory, so each file is visited once.
@@ -785,8 +809,17 @@ namespace DuplicateLandeza
                 }
                 catch (Exception ex)
                 {
-                    // This message has no "Error: " prefix, unlike the inner handlers.
-                    pMainForm.Invoke(pMainForm.delLogError, ex.Message);
+                    // This message has no "Error: " prefix, unlike the inner handlers. The logging
+                    // call has its own try because Invoke throws when the window is already closed,
+                    // and that must not escape from the scan thread.
+                    try
+                    {
+                        pMainForm.Invoke(pMainForm.delLogError, ex.Message);
+                    }
+                    catch
+                    {
+
+                    }
                 }
             }
         }
@@ -857,8 +890,7 @@ namespace DuplicateLandeza
         {
             try
             {
-                // A null exclusion table is replaced with an empty one before it is passed on,
-                // although the engine never reads it.
+                // A null exclusion table is replaced with an empty one before it is passed on.
                 if (pHashExcludedFolders == null)
                 {
                     pHashExcludedFolders = new Hashtable();

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -159,7 +160,7 @@ namespace DuplicateLandeza.Tests
         }
 
         [Fact]
-        public void MultipleFoldersPairTagsWithinEachFolder()
+        public void MultipleFoldersPairTagsWithinEachFolderAndSkipTheExcludedOnes()
         {
             string first = TestSupport.NewFolder();
             string second = TestSupport.NewFolder();
@@ -167,10 +168,18 @@ namespace DuplicateLandeza.Tests
             Mp3(first, "a2.mp3", SoundY, "Solo", album: "Live");
             Mp3(second, "b1.mp3", SoundX, "Band", album: "Studio");
             Mp3(second, "b2.mp3", SoundY, "Solo", album: "Studio");
+            // An excluded top folder, and an excluded inner folder with one beneath it.
+            Directory.CreateDirectory(Path.Combine(first, "skip"));
+            Directory.CreateDirectory(Path.Combine(second, "cd", "skip", "deep"));
+            Mp3(first, Path.Combine("skip", "a3.mp3"), SoundX, "Band", album: "Live");
+            Mp3(second, Path.Combine("cd", "skip", "b3.mp3"), SoundX, "Band", album: "Studio");
+            Mp3(second, Path.Combine("cd", "skip", "deep", "b4.mp3"), SoundX, "Band", album: "Studio");
             using (scrMain window = TestSupport.NewWindow())
             {
                 TestSupport.Get<RadioButton>(window, "rbMultiple").Checked = true;
                 TestSupport.Get<ListBox>(window, "lbMultiple").Items.AddRange(new object[] { first, second });
+                TestSupport.Get<CheckBox>(window, "chkMultipleExclude").Checked = true;
+                TestSupport.Get<ListBox>(window, "lbMultipleExclude").Items.AddRange(new object[] { Path.Combine(first, "skip"), Path.Combine(second, "cd", "skip") });
                 ChooseTags(window, false, false, true, false);
                 TestSupport.Scan(window);
                 List<string> rows = Rows(window, first, second);
@@ -181,6 +190,18 @@ namespace DuplicateLandeza.Tests
                 Assert.Contains("b2.mp3", rows[1]);
                 Assert.All(rows, row => Assert.EndsWith(" Album", row));
             }
+        }
+
+        [Fact]
+        public void AFolderScanAfterItsWindowIsClosedEndsWithoutThrowing()
+        {
+            scrMain window = TestSupport.NewWindow();
+            window.Dispose();
+            Type engine = typeof(MP3Scanner).GetNestedType("ScannerEngine", BindingFlags.NonPublic);
+            object scan = Activator.CreateInstance(engine, BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { TestSupport.NewFolder(), false, window, true, false, false, false, new Hashtable() }, null);
+            // A multiple folder scan runs this on a thread of its own, which an exception would end
+            // along with the program.
+            TestSupport.Call(scan, "ScanFolder");
         }
 
         [Fact]
