@@ -11,10 +11,11 @@ namespace DuplicateLandeza
         internal event SameFileSizeDetectedDelegate SameFileSizeDetectedEvent;
 
         /// <summary>
-        /// Reads both files in full. Any failure, such as a missing file, a locked file or no event
-        /// subscriber, is swallowed and nothing is listed.
+        /// Reads both files in full, and returns whether they were listed as duplicates. Any failure,
+        /// such as a missing file, a locked file or no event subscriber, is swallowed and nothing is
+        /// listed.
         /// </summary>
-        internal void CheckForDuplicate(String OriginalFile, String DuplicateFile)
+        internal bool CheckForDuplicate(String OriginalFile, String DuplicateFile)
         {
             ListViewItem lvi = new ListViewItem();
             try
@@ -31,11 +32,13 @@ namespace DuplicateLandeza
                     lvi.SubItems.Add(DuplicateFile);
                     // The size reported is the original file's length.
                     SameFileSizeDetectedEvent(string.Empty, lvi, fiOri.Length);
+                    return true;
                 }
             }
             catch
             {
             }
+            return false;
         }
 
         /// <summary>

@@ -2,7 +2,9 @@ namespace DuplicateLandeza
 {
     using System;
     using System.Collections;
+    using System.Collections.Generic;
     using System.IO;
+    using System.Linq;
     using System.Windows.Forms;
 
     /// <summary>
@@ -94,18 +96,21 @@ namespace DuplicateLandeza
         }
 
         /// <summary>
-        /// Size-based search. Each file's length is compared with those already seen, and a file
-        /// whose length matches an earlier one is handed to FastScanController along with that
-        /// earlier file's path.
+        /// Size-based search. Each file's length is compared with those already kept, and a file
+        /// whose length matches a kept one is handed to FastScanController along with that kept
+        /// file's path, in turn for each kept file of its length until one has the same contents.
         /// </summary>
         private void GetSameSizeFile()
         {
             int num = 0;
             this.pHtSameSizeFiles = new Hashtable();
-            // Maps path to length. IndexOfValue walks the values in order, so each lookup costs
-            // time linear in the number of files kept so far. Only the first file of each length
-            // is stored, and later files of that length are always compared against it.
+            // Maps path to length. Each lookup walks the values in order, so it costs time linear
+            // in the number of files kept so far. A file is kept when it matches no kept file of
+            // its length, so that later files of that length are compared with it too.
             SortedList list = new SortedList();
+            // Where(listed.Add) keeps only the paths no earlier listing gave, so a file that two
+            // patterns list is not compared with its own entry or listed twice.
+            HashSet<string> listed = new HashSet<string>();
             FileInfo info = null;
             FastScanController controller = new FastScanController();
             // The handler is attached before any file is checked, so every result that
@@ -129,30 +134,28 @@ namespace DuplicateLandeza
                             foreach (object obj2 in this.pFileExtensions.Values)
                             {
                                 string searchPattern = (string) obj2;
-                                string[] fileNames = Directory.GetFiles(this.pFolder, searchPattern, SearchOption.TopDirectoryOnly);
+                                string[] fileNames = Directory.GetFiles(this.pFolder, searchPattern, SearchOption.TopDirectoryOnly).Where(listed.Add).ToArray();
                                 foreach (string str2 in fileNames)
                                 {
                                     string strFile = str2;
                                     try
                                     {
                                         info = new FileInfo(strFile);
-                                        // A match here means only that the sizes are equal.
-                                        // Deciding whether the contents match is left to
-                                        // CheckForDuplicate.
-                                        int index = list.IndexOfValue(info.Length);
-                                        if (index >= 0)
+                                        // Equal sizes only make a candidate. Deciding whether
+                                        // the contents match is left to CheckForDuplicate.
+                                        bool found = false;
+                                        for (int index = 0; index < list.Count && !found; index++)
                                         {
-                                            controller.CheckForDuplicate(strFile.ToString(), list.GetKey(index).ToString());
-                                            // In this mode pTotalFiles counts the files passed on
-                                            // for comparison, not every file enumerated.
-                                            this.pTotalFiles++;
+                                            if ((long) list.GetByIndex(index) == info.Length)
+                                            {
+                                                found = controller.CheckForDuplicate(strFile.ToString(), list.GetKey(index).ToString());
+                                                // In this mode pTotalFiles counts the
+                                                // comparisons made, not every file listed.
+                                                this.pTotalFiles++;
+                                            }
                                         }
-                                        else
+                                        if (!found)
                                         {
-                                            // Add throws if the same path is already a key, for
-                                            // example when a file matches two patterns. The empty
-                                            // catch then skips that file silently, as it does for
-                                            // unreadable files.
                                             list.Add(strFile, info.Length);
                                         }
                                     }
@@ -179,20 +182,23 @@ namespace DuplicateLandeza
                                             foreach (object obj3 in this.pFileExtensions.Values)
                                             {
                                                 string str6 = (string) obj3;
-                                                string[] strArray3 = Directory.GetFiles(mPath, str6);
+                                                string[] strArray3 = Directory.GetFiles(mPath, str6).Where(listed.Add).ToArray();
                                                 foreach (string str8 in strArray3)
                                                 {
                                                     string str9 = str8;
                                                     try
                                                     {
                                                         info = new FileInfo(str9);
-                                                        int num4 = list.IndexOfValue(info.Length);
-                                                        if (num4 >= 0)
+                                                        bool found = false;
+                                                        for (int num4 = 0; num4 < list.Count && !found; num4++)
                                                         {
-                                                            controller.CheckForDuplicate(str9.ToString(), list.GetKey(num4).ToString());
-                                                            this.pTotalFiles++;
+                                                            if ((long) list.GetByIndex(num4) == info.Length)
+                                                            {
+                                                                found = controller.CheckForDuplicate(str9.ToString(), list.GetKey(num4).ToString());
+                                                                this.pTotalFiles++;
+                                                            }
                                                         }
-                                                        else
+                                                        if (!found)
                                                         {
                                                             list.Add(str9, info.Length);
                                                         }
@@ -219,20 +225,23 @@ namespace DuplicateLandeza
                                                     foreach (object obj4 in this.pFileExtensions.Values)
                                                     {
                                                         string str11 = (string) obj4;
-                                                        string[] strArray5 = Directory.GetFiles(str10, str11);
+                                                        string[] strArray5 = Directory.GetFiles(str10, str11).Where(listed.Add).ToArray();
                                                         foreach (string str13 in strArray5)
                                                         {
                                                             string str14 = str13;
                                                             try
                                                             {
                                                                 info = new FileInfo(str14);
-                                                                int num6 = list.IndexOfValue(info.Length);
-                                                                if (num6 >= 0)
+                                                                bool found = false;
+                                                                for (int num6 = 0; num6 < list.Count && !found; num6++)
                                                                 {
-                                                                    controller.CheckForDuplicate(str14.ToString(), list.GetKey(num6).ToString());
-                                                                    this.pTotalFiles++;
+                                                                    if ((long) list.GetByIndex(num6) == info.Length)
+                                                                    {
+                                                                        found = controller.CheckForDuplicate(str14.ToString(), list.GetKey(num6).ToString());
+                                                                        this.pTotalFiles++;
+                                                                    }
                                                                 }
-                                                                else
+                                                                if (!found)
                                                                 {
                                                                     list.Add(str14, info.Length);
                                                                 }
@@ -272,20 +281,23 @@ namespace DuplicateLandeza
                             foreach (object obj5 in this.pFileExtensions.Values)
                             {
                                 string str15 = (string) obj5;
-                                string[] strArray6 = Directory.GetFiles(this.pFolder, str15, SearchOption.TopDirectoryOnly);
+                                string[] strArray6 = Directory.GetFiles(this.pFolder, str15, SearchOption.TopDirectoryOnly).Where(listed.Add).ToArray();
                                 foreach (string str17 in strArray6)
                                 {
                                     string str18 = str17;
                                     try
                                     {
                                         info = new FileInfo(str18);
-                                        int num8 = list.IndexOfValue(info.Length);
-                                        if (num8 >= 0)
+                                        bool found = false;
+                                        for (int num8 = 0; num8 < list.Count && !found; num8++)
                                         {
-                                            controller.CheckForDuplicate(str18.ToString(), list.GetKey(num8).ToString());
-                                            this.pTotalFiles++;
+                                            if ((long) list.GetByIndex(num8) == info.Length)
+                                            {
+                                                found = controller.CheckForDuplicate(str18.ToString(), list.GetKey(num8).ToString());
+                                                this.pTotalFiles++;
+                                            }
                                         }
-                                        else
+                                        if (!found)
                                         {
                                             list.Add(str18, info.Length);
                                         }
@@ -308,20 +320,23 @@ namespace DuplicateLandeza
                                             foreach (object obj6 in this.pFileExtensions.Values)
                                             {
                                                 string str21 = (string) obj6;
-                                                string[] strArray8 = Directory.GetFiles(str20, str21);
+                                                string[] strArray8 = Directory.GetFiles(str20, str21).Where(listed.Add).ToArray();
                                                 foreach (string str23 in strArray8)
                                                 {
                                                     string str24 = str23;
                                                     try
                                                     {
                                                         info = new FileInfo(str24);
-                                                        int num10 = list.IndexOfValue(info.Length);
-                                                        if (num10 >= 0)
+                                                        bool found = false;
+                                                        for (int num10 = 0; num10 < list.Count && !found; num10++)
                                                         {
-                                                            controller.CheckForDuplicate(str24.ToString(), list.GetKey(num10).ToString());
-                                                            this.pTotalFiles++;
+                                                            if ((long) list.GetByIndex(num10) == info.Length)
+                                                            {
+                                                                found = controller.CheckForDuplicate(str24.ToString(), list.GetKey(num10).ToString());
+                                                                this.pTotalFiles++;
+                                                            }
                                                         }
-                                                        else
+                                                        if (!found)
                                                         {
                                                             list.Add(str24, info.Length);
                                                         }
@@ -359,20 +374,23 @@ namespace DuplicateLandeza
                             string str25 = (string) obj7;
                             try
                             {
-                                string[] strArray9 = Directory.GetFiles(this.pFolder, str25);
+                                string[] strArray9 = Directory.GetFiles(this.pFolder, str25).Where(listed.Add).ToArray();
                                 foreach (string str27 in strArray9)
                                 {
                                     string str28 = str27;
                                     try
                                     {
                                         info = new FileInfo(str28);
-                                        int num12 = list.IndexOfValue(info.Length);
-                                        if (num12 >= 0)
+                                        bool found = false;
+                                        for (int num12 = 0; num12 < list.Count && !found; num12++)
                                         {
-                                            controller.CheckForDuplicate(str28.ToString(), list.GetKey(num12).ToString());
-                                            this.pTotalFiles++;
+                                            if ((long) list.GetByIndex(num12) == info.Length)
+                                            {
+                                                found = controller.CheckForDuplicate(str28.ToString(), list.GetKey(num12).ToString());
+                                                this.pTotalFiles++;
+                                            }
                                         }
-                                        else
+                                        if (!found)
                                         {
                                             list.Add(str28, info.Length);
                                         }
@@ -416,9 +434,11 @@ namespace DuplicateLandeza
         private void GetFiles()
         {
             int num = 0;
-            // els holds the file total summed over every pattern. A file matching two patterns is
-            // counted twice.
+            // els holds the file total over every pattern. Where(listed.Add) keeps only the paths
+            // no earlier listing gave, so a file matching two patterns is counted once, as
+            // ScanFiles takes it once.
             int els = 0;
+            HashSet<string> listed = new HashSet<string>();
             try
             {
                 string str;
@@ -437,7 +457,7 @@ namespace DuplicateLandeza
                             {
                                 str = (string) obj2;
                                 this.pMainForm.Invoke(this.pMainForm.delShowStat, new object[] { "Obtaining Files in " + this.pFolder + "..." });
-                                string[] strArray2 = Directory.GetFiles(this.pFolder, str, SearchOption.TopDirectoryOnly);
+                                string[] strArray2 = Directory.GetFiles(this.pFolder, str, SearchOption.TopDirectoryOnly).Where(listed.Add).ToArray();
                                 els += strArray2.Length;
                             }
                             num += strArray.Length;
@@ -454,7 +474,7 @@ namespace DuplicateLandeza
                                             {
                                                 str = (string) obj3;
                                                 this.pMainForm.Invoke(this.pMainForm.delShowStat, new object[] { "Obtaining Files in " + str3 + "..." });
-                                                string[] strArray3 = Directory.GetFiles(str3, str);
+                                                string[] strArray3 = Directory.GetFiles(str3, str).Where(listed.Add).ToArray();
                                                 els += strArray3.Length;
                                             }
                                             this.pMainForm.Invoke(this.pMainForm.delShowStat, new object[] { "Obtaining Directories in " + str3 + "..." });
@@ -471,7 +491,7 @@ namespace DuplicateLandeza
                                                     {
                                                         str = (string) obj4;
                                                         this.pMainForm.Invoke(this.pMainForm.delShowStat, new object[] { "Obtaining Files in " + str5 + "..." });
-                                                        string[] strArray5 = Directory.GetFiles(str5, str);
+                                                        string[] strArray5 = Directory.GetFiles(str5, str).Where(listed.Add).ToArray();
                                                         els += strArray5.Length;
                                                     }
                                                 }
@@ -504,7 +524,7 @@ namespace DuplicateLandeza
                             {
                                 str = (string) obj5;
                                 this.pMainForm.Invoke(this.pMainForm.delShowStat, new object[] { "Obtaining Files in " + this.pFolder + "..." });
-                                string[] strArray6 = Directory.GetFiles(this.pFolder, str, SearchOption.TopDirectoryOnly);
+                                string[] strArray6 = Directory.GetFiles(this.pFolder, str, SearchOption.TopDirectoryOnly).Where(listed.Add).ToArray();
                                 els += strArray6.Length;
                             }
                             num += strArray.Length;
@@ -521,7 +541,7 @@ namespace DuplicateLandeza
                                             {
                                                 str = (string) obj6;
                                                 this.pMainForm.Invoke(this.pMainForm.delShowStat, new object[] { "Obtaining Files in " + str7 + "..." });
-                                                string[] strArray8 = Directory.GetFiles(str7, str);
+                                                string[] strArray8 = Directory.GetFiles(str7, str).Where(listed.Add).ToArray();
                                                 els += strArray8.Length;
                                             }
                                         }
@@ -558,7 +578,7 @@ namespace DuplicateLandeza
                             str = (string) obj7;
                             try
                             {
-                                string[] strArray9 = Directory.GetFiles(this.pFolder, str);
+                                string[] strArray9 = Directory.GetFiles(this.pFolder, str).Where(listed.Add).ToArray();
                                 els += strArray9.Length;
                             }
                             catch
@@ -609,10 +629,13 @@ namespace DuplicateLandeza
                 {
                     if (this.pRecur)
                     {
+                        // The files of every pattern are gathered, a path that two patterns
+                        // list only once.
+                        this.filesInMainFolder = new string[0];
                         foreach (object obj2 in this.pFileExtensions.Values)
                         {
                             text = (string) obj2;
-                            this.filesInMainFolder = Directory.GetFiles(this.pFolder, text, SearchOption.TopDirectoryOnly);
+                            this.filesInMainFolder = this.filesInMainFolder.Union(Directory.GetFiles(this.pFolder, text, SearchOption.TopDirectoryOnly)).ToArray();
                         }
                         foreach (string str2 in this.filesInMainFolder)
                         {
@@ -692,12 +715,11 @@ namespace DuplicateLandeza
                                 {
                                     if (str5.Substring(3).ToLower() != "system volume information")
                                     {
+                                        this.topTempFiles = new string[0];
                                         foreach (object obj3 in this.pFileExtensions.Values)
                                         {
                                             text = (string) obj3;
-                                            // topTempFiles is assigned once per pattern inside
-                                            // this loop.
-                                            this.topTempFiles = Directory.GetFiles(str5, text);
+                                            this.topTempFiles = this.topTempFiles.Union(Directory.GetFiles(str5, text)).ToArray();
                                         }
                                         foreach (string str6 in this.topTempFiles)
                                         {
@@ -764,10 +786,11 @@ namespace DuplicateLandeza
                                         {
                                             try
                                             {
+                                                this.tempFiles = new string[0];
                                                 foreach (object obj4 in this.pFileExtensions.Values)
                                                 {
                                                     text = (string) obj4;
-                                                    this.tempFiles = Directory.GetFiles(str10, text);
+                                                    this.tempFiles = this.tempFiles.Union(Directory.GetFiles(str10, text)).ToArray();
                                                 }
                                                 foreach (string str11 in this.tempFiles)
                                                 {
@@ -846,10 +869,11 @@ namespace DuplicateLandeza
                         // The subfolder list is fetched before the top folder is scanned.
                         // Subfolders are scanned afterwards, and only one level deep.
                         string[] strArray = Directory.GetDirectories(this.pFolder, "*.*", SearchOption.TopDirectoryOnly);
+                        this.filesInMainFolder = new string[0];
                         foreach (object obj5 in this.pFileExtensions.Values)
                         {
                             text = (string) obj5;
-                            this.filesInMainFolder = Directory.GetFiles(this.pFolder, text, SearchOption.TopDirectoryOnly);
+                            this.filesInMainFolder = this.filesInMainFolder.Union(Directory.GetFiles(this.pFolder, text, SearchOption.TopDirectoryOnly)).ToArray();
                         }
                         foreach (string str15 in this.filesInMainFolder)
                         {
@@ -918,10 +942,11 @@ namespace DuplicateLandeza
                                 {
                                     if (str20.Substring(3).ToLower() != "system volume information")
                                     {
+                                        this.tempFiles = new string[0];
                                         foreach (object obj6 in this.pFileExtensions.Values)
                                         {
                                             text = (string) obj6;
-                                            this.tempFiles = Directory.GetFiles(str20, text);
+                                            this.tempFiles = this.tempFiles.Union(Directory.GetFiles(str20, text)).ToArray();
                                         }
                                         foreach (string str21 in this.tempFiles)
                                         {
@@ -993,13 +1018,16 @@ namespace DuplicateLandeza
                 else
                 {
                     // Only pFolder is scanned. Here the files are processed inside the pattern
-                    // loop, so every pattern's matches are checksummed.
+                    // loop, so every pattern's matches are checksummed. Where(listed.Add) keeps
+                    // only the paths no earlier pattern listed, so a file is not compared with its
+                    // own entry or listed twice.
+                    HashSet<string> listed = new HashSet<string>();
                     try
                     {
                         foreach (object obj7 in this.pFileExtensions.Values)
                         {
                             text = (string) obj7;
-                            this.tempFiles = Directory.GetFiles(this.pFolder, text);
+                            this.tempFiles = Directory.GetFiles(this.pFolder, text).Where(listed.Add).ToArray();
                             foreach (string str25 in this.tempFiles)
                             {
                                 string str26 = str25;
@@ -1087,8 +1115,9 @@ namespace DuplicateLandeza
                     this.pMainForm.Invoke(this.pMainForm.delShowStat, new object[] { "No duplicate files found." });
                 }
             }
-            catch
+            catch (Exception exception15)
             {
+                this.pMainForm.Invoke(this.pMainForm.delLogError, new object[] { exception15.Message });
             }
         }
 
@@ -1116,7 +1145,7 @@ namespace DuplicateLandeza
                         break;
 
                     // The size search has no counting pass. Instead, pTotalFiles is incremented as
-                    // matches are found.
+                    // files are compared.
                     case 1:
                         this.pTotalFiles = 0;
                         this.currentFile = 0;
