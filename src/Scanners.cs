@@ -210,9 +210,8 @@ namespace DuplicateLandeza
                 if (pScanType == Program.ScanType.Size)
                 {
                     // IndexOfValue is a linear search that returns the first matching value. Each
-                    // lookup therefore costs time proportional to the number of stored candidates,
-                    // and only the earliest-sorted path with that size or name is paired with this
-                    // file.
+                    // lookup therefore costs time proportional to the number of stored candidates.
+                    // The stored paths with that size or name are then tried in sorted order.
                     intIndex = slTempStorage.IndexOfValue(fi.Length);
                     if (intIndex < 0)
                     {
@@ -233,7 +232,12 @@ namespace DuplicateLandeza
 
                 if (intIndex >= 0)
                 {
-                    fastScan.CheckForDuplicate(slTempStorage.GetKey(intIndex).ToString(), File.ToString());
+                    // A file that matches none of the stored files of its size or name is stored
+                    // too, so that later files are compared with it as well.
+                    if (!PairWithStored(slTempStorage, intIndex, File, fastScan))
+                    {
+                        slTempStorage.Add(File, slTempStorage.GetByIndex(intIndex));
+                    }
                 }
                 else if(tempZipIndex >= 0)
                 {
@@ -262,9 +266,9 @@ namespace DuplicateLandeza
         }
 
         /// <summary>
-        /// This method scans pFolderToScan once for each pattern in pFileExtensions. The first file
-        /// seen with a given size or name becomes the candidate, and later files are checked
-        /// against it. Loose files are kept in slTemp and archive entries in slZIPTemp, with each
+        /// This method scans pFolderToScan once for each pattern in pFileExtensions. A file seen
+        /// with a given size or name becomes a candidate unless it duplicates one, and later files
+        /// are checked against the candidates. Loose files are kept in slTemp and archive entries in slZIPTemp, with each
         /// entry's CRC in slZIPTempTracking. When pRecursive is set, the scan covers the root, then
         /// each top-level subfolder, then all of that subfolder's descendants.
         /// </summary>
@@ -1175,8 +1179,8 @@ namespace DuplicateLandeza
                                         if (pScanType == Program.ScanType.Size)
                                         {
                                             // Archives are not opened in this mode. Targets are
-                                            // matched only against loose source files, and only
-                                            // the first source file with that value is used.
+                                            // matched only against loose source files, each one
+                                            // with that value in turn.
                                             FoundIndex = slTemp.IndexOfValue(fi.Length);
                                         }
                                         else if (pScanType == Program.ScanType.Name)
@@ -1186,7 +1190,7 @@ namespace DuplicateLandeza
 
                                         if (FoundIndex >= 0)
                                         {
-                                            fastScan.CheckForDuplicate(slTemp.GetKey(FoundIndex).ToString(), File.ToString());
+                                            PairWithStored(slTemp, FoundIndex, File, fastScan);
                                         }
 
 
@@ -1241,7 +1245,7 @@ namespace DuplicateLandeza
 
                                                     if (FoundIndex >= 0)
                                                     {
-                                                        fastScan.CheckForDuplicate(slTemp.GetKey(FoundIndex).ToString(), File.ToString());
+                                                        PairWithStored(slTemp, FoundIndex, File, fastScan);
                                                     }
                                                 }
                                                 catch
@@ -1296,7 +1300,7 @@ namespace DuplicateLandeza
 
                                                             if (FoundIndex >= 0)
                                                             {
-                                                                fastScan.CheckForDuplicate(slTemp.GetKey(FoundIndex).ToString(), File2.ToString());
+                                                                PairWithStored(slTemp, FoundIndex, File2, fastScan);
                                                             }
 
                                                         }
@@ -1379,7 +1383,7 @@ namespace DuplicateLandeza
                                         
                                         if (FoundIndex >= 0)
                                         {
-                                            fastScan.CheckForDuplicate(slTemp.GetKey(FoundIndex).ToString(), File.ToString());
+                                            PairWithStored(slTemp, FoundIndex, File, fastScan);
                                         }
 
 
@@ -1461,6 +1465,23 @@ namespace DuplicateLandeza
             for (string Parent = Folder; Parent.Length > pFolderToScan.Length; Parent = Path.GetDirectoryName(Parent))
             {
                 if (pExcludeFolder.Contains(Parent.ToLower()))
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// Compares the file with each stored file from Index on that has the same size or name
+        /// as the one at Index, until one has the same content. Returns whether one had.
+        /// </summary>
+        private bool PairWithStored(SortedList Storage, int Index, string File, FastScanController fastScan)
+        {
+            object Value = Storage.GetByIndex(Index);
+            for (; Index < Storage.Count; Index++)
+            {
+                if (Storage.GetByIndex(Index).Equals(Value) && fastScan.CheckForDuplicate(Storage.GetKey(Index).ToString(), File))
                 {
                     return true;
                 }

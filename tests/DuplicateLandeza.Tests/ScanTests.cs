@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -87,6 +88,13 @@ namespace DuplicateLandeza.Tests
                 TestSupport.Get<CheckBox>(window, "chkRecursive").Checked = true;
                 TestSupport.Scan(window);
                 Assert.Equal(2, results.Items.Count);
+
+                // A source file of the same size but other content does not hide the copy.
+                TestSupport.Write(source, "a.txt", "1234");
+                string original = TestSupport.Write(source, "b.txt", "5678");
+                TestSupport.Write(target, "c.txt", "5678");
+                TestSupport.Scan(window);
+                Assert.Contains(results.Items.Cast<ListViewItem>(), item => item.Text == original);
             }
         }
 
@@ -107,6 +115,13 @@ namespace DuplicateLandeza.Tests
                 TestSupport.Get<ComboBox>(window, "cbScanTypes").SelectedIndex = (int)Program.ScanType.Size;
                 TestSupport.Scan(window);
                 Assert.Equal(2, TestSupport.Pairs(window, folder).Count);
+
+                // A pair of the same size as an earlier, different file is still found.
+                TestSupport.Write(folder, "a.txt", "1234");
+                TestSupport.Write(folder, "v/b.txt", "5678");
+                TestSupport.Write(folder, "v/c.txt", "5678");
+                TestSupport.Scan(window);
+                Assert.Contains("v/b.txt = v/c.txt", TestSupport.Pairs(window, folder));
             }
         }
 
