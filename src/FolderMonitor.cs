@@ -56,13 +56,14 @@ namespace DuplicateLandeza
 
                     // Retries while reading the length throws, for example while another process
                     // is still writing the file. The loop ends once the length is read or the file
-                    // is gone.
+                    // is gone. FileInfo keeps a failed read, so each try reads the file afresh.
                     while (continueLoop)
                     {
                         try
                         {
                             if (File.Exists(fInfo.FullName))
                             {
+                                fInfo.Refresh();
                                 fileSize = fInfo.Length;
                                 continueLoop = false;
                                 fInfo = null;
@@ -80,7 +81,13 @@ namespace DuplicateLandeza
                     // Zero-byte files are never indexed or compared.
                     if (fileSize > 0)
                     {
-                        var smallSet = lsFiles.FindAll(ls => ls.Size == fileSize);
+                        // Watcher and scan threads share the list, so each use of it is locked on
+                        // the list itself.
+                        List<FileLists> smallSet;
+                        lock (lsFiles)
+                        {
+                            smallSet = lsFiles.FindAll(ls => ls.Size == fileSize);
+                        }
                         bool FoundFileFlag = false;
 
                         smallSet.ForEach(foundList =>
@@ -127,12 +134,19 @@ namespace DuplicateLandeza
                                         }
                                         else if (Program.pMonitorAction == Program.MonitorAction.Ask)
                                         {
-                                            monAct.OriginalFile = keyFile;
-                                            monAct.DuplicateFile = LocalFile;
                                             // The dialog runs on its own thread. monAct is one
-                                            // shared instance, so a later duplicate overwrites
-                                            // these two fields.
-                                            Thread td2 = new Thread(new System.Threading.ThreadStart(monAct.ShowDialog));
+                                            // shared instance, so each dialog thread sets its own
+                                            // pair under the instance's lock, and the dialogs show
+                                            // one at a time.
+                                            Thread td2 = new Thread(() =>
+                                            {
+                                                lock (monAct)
+                                                {
+                                                    monAct.OriginalFile = keyFile;
+                                                    monAct.DuplicateFile = LocalFile;
+                                                    monAct.ShowDialog();
+                                                }
+                                            });
                                             td2.Start();
                                         }
                                     }
@@ -140,10 +154,13 @@ namespace DuplicateLandeza
                                     {
                                         // The content differs, so the new file is indexed, but
                                         // only once per path.
-                                        var dupes = lsFiles.FindAll(ls => ls.Name == LocalFile);
-                                        if (!(dupes.Count > 0))
+                                        lock (lsFiles)
                                         {
-                                            lsFiles.Add(new FileLists(LocalFile, fileSize));
+                                            var dupes = lsFiles.FindAll(ls => ls.Name == LocalFile);
+                                            if (!(dupes.Count > 0))
+                                            {
+                                                lsFiles.Add(new FileLists(LocalFile, fileSize));
+                                            }
                                         }
                                     }
                                 }
@@ -154,10 +171,13 @@ namespace DuplicateLandeza
                         // per path.
                         if (!FoundFileFlag)
                         {
-                            var locatedDupes = lsFiles.FindAll(ls => ls.Name == LocalFile);
-                            if (!(locatedDupes.Count > 0))
+                            lock (lsFiles)
                             {
-                                lsFiles.Add(new FileLists(LocalFile, fileSize));
+                                var locatedDupes = lsFiles.FindAll(ls => ls.Name == LocalFile);
+                                if (!(locatedDupes.Count > 0))
+                                {
+                                    lsFiles.Add(new FileLists(LocalFile, fileSize));
+                                }
                             }
                         }
                     }
@@ -282,7 +302,7 @@ namespace DuplicateLandeza
             /// <summary>
             /// Indexes the top-level files, then each subfolder's files and the files of all its
             /// descendants. A failure on one file or one subfolder skips only that item. A failure
-            /// listing the top folder is written to the Windows event log.
+            /// listing the top folder is written to the Windows event log where the user may.
             /// </summary>
             protected internal void Construct()
             {
@@ -297,7 +317,7 @@ namespace DuplicateLandeza
                         try
                         {
                             FileInfo fInfoXX = new FileInfo(nextFile);
-                            lock (this)
+                            lock (plsFiles)
                             {
                                 plsFiles.Add(new FileLists(fInfoXX.FullName, fInfoXX.Length));
                             }
@@ -318,7 +338,7 @@ namespace DuplicateLandeza
                                 try
                                 {
                                     FileInfo fInfoXX = new FileInfo(nextFile);
-                                    lock (this)
+                                    lock (plsFiles)
                                     {
                                         plsFiles.Add(new FileLists(fInfoXX.FullName, fInfoXX.Length));
                                     }
@@ -328,24 +348,33 @@ namespace DuplicateLandeza
                                 }
                             }
 
-                            // now do all subdirectories
-                            string[] subDirectories = Directory.GetDirectories(nextFolder, "*.*", SearchOption.AllDirectories);
-                            foreach (string nextSubDir in subDirectories)
+                            // now do all subdirectories, listing each one's own subfolders, so
+                            // that one that cannot be listed skips only itself and its descendants
+                            List<string> subDirectories = new List<string>(Directory.GetDirectories(nextFolder, "*.*"));
+                            for (int i = 0; i < subDirectories.Count; i++)
                             {
-                                string[] subFiles = Directory.GetFiles(nextSubDir, "*.*");
-                                foreach (string nextsubFile in subFiles)
+                                string nextSubDir = subDirectories[i];
+                                try
                                 {
-                                    try
+                                    subDirectories.AddRange(Directory.GetDirectories(nextSubDir, "*.*"));
+                                    string[] subFiles = Directory.GetFiles(nextSubDir, "*.*");
+                                    foreach (string nextsubFile in subFiles)
                                     {
-                                        FileInfo fInfoXX = new FileInfo(nextsubFile);
-                                        lock (this)
+                                        try
                                         {
-                                            plsFiles.Add(new FileLists(fInfoXX.FullName, fInfoXX.Length));
+                                            FileInfo fInfoXX = new FileInfo(nextsubFile);
+                                            lock (plsFiles)
+                                            {
+                                                plsFiles.Add(new FileLists(fInfoXX.FullName, fInfoXX.Length));
+                                            }
+                                        }
+                                        catch
+                                        {
                                         }
                                     }
-                                    catch
-                                    {
-                                    }
+                                }
+                                catch
+                                {
                                 }
                             }
                         }
@@ -357,9 +386,19 @@ namespace DuplicateLandeza
                 }
                 catch (Exception Ex)
                 {
-                    EventLog logEvent = new EventLog();
-                    logEvent.Source = "Duplicate Landeza";
-                    logEvent.WriteEntry("Constructing folders for monitor encountered error:-\r\n" + Ex.Message, EventLogEntryType.Error);
+                    // Writing throws where the source is not registered and the user may not
+                    // register it, which would end the program from this thread.
+                    try
+                    {
+                        using (EventLog logEvent = new EventLog())
+                        {
+                            logEvent.Source = "Duplicate Landeza";
+                            logEvent.WriteEntry("Constructing folders for monitor encountered error:-\r\n" + Ex.Message, EventLogEntryType.Error);
+                        }
+                    }
+                    catch
+                    {
+                    }
                 }
             }
         }

@@ -16,17 +16,17 @@ namespace DuplicateLandeza
         /// <param name="OpType"></param>
         internal static void Add(string OriginalFile, string DuplicateFile, string OpType)
         {
-            // The row is built outside the lock. Only the add to the shared table is locked,
-            // because Scavenge clears that table under the same lock.
-            DataRow dNew = tempDsScanvengerItems.Tables["ItemsToScavenge"].NewRow();
-            dNew["Original"] = OriginalFile;
-            dNew["Duplicate"] = DuplicateFile;
-            dNew["OpType"] = OpType;
-            // 0 means pending. Scavenge sets it to 1 once the row is handled, and RemoveTombStoned
-            // then drops it.
-            dNew["ScavFlag"] = 0;
+            // NewRow takes a record of the shared table, so the row is built and added under the
+            // lock under which Scavenge merges and clears that table.
             lock (tempDsScanvengerItems)
             {
+                DataRow dNew = tempDsScanvengerItems.Tables["ItemsToScavenge"].NewRow();
+                dNew["Original"] = OriginalFile;
+                dNew["Duplicate"] = DuplicateFile;
+                dNew["OpType"] = OpType;
+                // 0 means pending. Scavenge sets it to 1 once the row is handled, and
+                // RemoveTombStoned then drops it.
+                dNew["ScavFlag"] = 0;
                 tempDsScanvengerItems.Tables["ItemsToScavenge"].Rows.Add(dNew);
                 tempDsScanvengerItems.Tables["ItemsToScavenge"].AcceptChanges();
             }
@@ -95,14 +95,18 @@ namespace DuplicateLandeza
                         }
                         else if (Program.pMonitorAction == Program.MonitorAction.Ask)
                         {
-
-                            monAct.OriginalFile = Ori;
-                            monAct.DuplicateFile = Dup;
-
                             // The dialog runs on its own thread so the pass is not blocked. The
-                            // single monAct instance gets its file fields overwritten on each
-                            // call.
-                            Thread tViewer = new Thread(monAct.ShowDialog);
+                            // single monAct instance is shared, so each dialog thread sets its own
+                            // pair under the instance's lock, and the dialogs show one at a time.
+                            Thread tViewer = new Thread(() =>
+                            {
+                                lock (monAct)
+                                {
+                                    monAct.OriginalFile = Ori;
+                                    monAct.DuplicateFile = Dup;
+                                    monAct.ShowDialog();
+                                }
+                            });
                             tViewer.Start();
                         }
                     }
@@ -149,12 +153,12 @@ namespace DuplicateLandeza
             {
                 stillScavenging = true;
 
-                // Pending rows are copied into the working set. Unflagged rows from earlier passes
+                // Pending rows are copied into the working set and cleared under one lock, so a row
+                // added meanwhile is kept for the next pass. Unflagged rows from earlier passes
                 // are still there and get retried.
-                dsScavengerItems.Merge(tempDsScanvengerItems);
-
                 lock (tempDsScanvengerItems)
                 {
+                    dsScavengerItems.Merge(tempDsScanvengerItems);
                     tempDsScanvengerItems.Tables["ItemsToScavenge"].Rows.Clear();
                 }
                 String strOpType;

@@ -106,6 +106,25 @@ namespace DuplicateLandeza.Tests
                 TestSupport.WaitFor(() => !second.Visible, pump: false);
                 Assert.True(File.Exists(kept));
                 Assert.True(File.Exists(original));
+
+                // Pairs asked in one scavenger pass get a dialog each, naming its own pair.
+                string elsewhere = TestSupport.NewFolder();
+                List<string> pairs = new List<string>(), asked = new List<string>();
+                foreach (string name in new[] { "a", "b", "c" })
+                {
+                    pairs.Add(TestSupport.Write(elsewhere, name + "1", name) + " " + TestSupport.Write(elsewhere, name + "2", name));
+                }
+                pairs.ForEach(pair => Scavenger.Add(pair.Split(' ')[0], pair.Split(' ')[1], "scavenge"));
+                scrMonitorActions last = second;
+                for (int i = 0; i < pairs.Count; i++)
+                {
+                    last = WaitForDialog(last);
+                    asked.Add(TestSupport.Get<TextBox>(last, "txtOriginal").Text + " " + TestSupport.Get<TextBox>(last, "txtDuplicate").Text);
+                    Press(last, "btnKeep");
+                }
+                asked.Sort();
+                Assert.Equal(pairs, asked);
+                TestSupport.WaitFor(() => !last.Visible, pump: false);
             }
             finally
             {
