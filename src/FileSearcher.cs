@@ -143,18 +143,7 @@ namespace DuplicateLandeza
                                         info = new FileInfo(strFile);
                                         // Equal sizes only make a candidate. Deciding whether
                                         // the contents match is left to CheckForDuplicate.
-                                        bool found = false;
-                                        for (int index = 0; index < list.Count && !found; index++)
-                                        {
-                                            if ((long) list.GetByIndex(index) == info.Length)
-                                            {
-                                                found = controller.CheckForDuplicate(strFile.ToString(), list.GetKey(index).ToString());
-                                                // In this mode pTotalFiles counts the
-                                                // comparisons made, not every file listed.
-                                                this.pTotalFiles++;
-                                            }
-                                        }
-                                        if (!found)
+                                        if (!this.CheckWithKept(list, controller, strFile, info.Length))
                                         {
                                             list.Add(strFile, info.Length);
                                         }
@@ -189,16 +178,7 @@ namespace DuplicateLandeza
                                                     try
                                                     {
                                                         info = new FileInfo(str9);
-                                                        bool found = false;
-                                                        for (int num4 = 0; num4 < list.Count && !found; num4++)
-                                                        {
-                                                            if ((long) list.GetByIndex(num4) == info.Length)
-                                                            {
-                                                                found = controller.CheckForDuplicate(str9.ToString(), list.GetKey(num4).ToString());
-                                                                this.pTotalFiles++;
-                                                            }
-                                                        }
-                                                        if (!found)
+                                                        if (!this.CheckWithKept(list, controller, str9, info.Length))
                                                         {
                                                             list.Add(str9, info.Length);
                                                         }
@@ -232,16 +212,7 @@ namespace DuplicateLandeza
                                                             try
                                                             {
                                                                 info = new FileInfo(str14);
-                                                                bool found = false;
-                                                                for (int num6 = 0; num6 < list.Count && !found; num6++)
-                                                                {
-                                                                    if ((long) list.GetByIndex(num6) == info.Length)
-                                                                    {
-                                                                        found = controller.CheckForDuplicate(str14.ToString(), list.GetKey(num6).ToString());
-                                                                        this.pTotalFiles++;
-                                                                    }
-                                                                }
-                                                                if (!found)
+                                                                if (!this.CheckWithKept(list, controller, str14, info.Length))
                                                                 {
                                                                     list.Add(str14, info.Length);
                                                                 }
@@ -288,16 +259,7 @@ namespace DuplicateLandeza
                                     try
                                     {
                                         info = new FileInfo(str18);
-                                        bool found = false;
-                                        for (int num8 = 0; num8 < list.Count && !found; num8++)
-                                        {
-                                            if ((long) list.GetByIndex(num8) == info.Length)
-                                            {
-                                                found = controller.CheckForDuplicate(str18.ToString(), list.GetKey(num8).ToString());
-                                                this.pTotalFiles++;
-                                            }
-                                        }
-                                        if (!found)
+                                        if (!this.CheckWithKept(list, controller, str18, info.Length))
                                         {
                                             list.Add(str18, info.Length);
                                         }
@@ -327,16 +289,7 @@ namespace DuplicateLandeza
                                                     try
                                                     {
                                                         info = new FileInfo(str24);
-                                                        bool found = false;
-                                                        for (int num10 = 0; num10 < list.Count && !found; num10++)
-                                                        {
-                                                            if ((long) list.GetByIndex(num10) == info.Length)
-                                                            {
-                                                                found = controller.CheckForDuplicate(str24.ToString(), list.GetKey(num10).ToString());
-                                                                this.pTotalFiles++;
-                                                            }
-                                                        }
-                                                        if (!found)
+                                                        if (!this.CheckWithKept(list, controller, str24, info.Length))
                                                         {
                                                             list.Add(str24, info.Length);
                                                         }
@@ -381,16 +334,7 @@ namespace DuplicateLandeza
                                     try
                                     {
                                         info = new FileInfo(str28);
-                                        bool found = false;
-                                        for (int num12 = 0; num12 < list.Count && !found; num12++)
-                                        {
-                                            if ((long) list.GetByIndex(num12) == info.Length)
-                                            {
-                                                found = controller.CheckForDuplicate(str28.ToString(), list.GetKey(num12).ToString());
-                                                this.pTotalFiles++;
-                                            }
-                                        }
-                                        if (!found)
+                                        if (!this.CheckWithKept(list, controller, str28, info.Length))
                                         {
                                             list.Add(str28, info.Length);
                                         }
@@ -424,6 +368,27 @@ namespace DuplicateLandeza
             catch
             {
             }
+        }
+
+        /// <summary>
+        /// Hands the file to the controller with each kept file of its length in turn, until one
+        /// has the same contents, and returns whether one had. In the size search pTotalFiles
+        /// counts the comparisons made, not every file listed.
+        /// </summary>
+        private bool CheckWithKept(SortedList list, FastScanController controller, string strFile, long length)
+        {
+            for (int index = 0; index < list.Count; index++)
+            {
+                if ((long) list.GetByIndex(index) == length)
+                {
+                    this.pTotalFiles++;
+                    if (controller.CheckForDuplicate(strFile, list.GetKey(index).ToString()))
+                    {
+                        return true;
+                    }
+                }
+            }
+            return false;
         }
 
         /// <summary>
