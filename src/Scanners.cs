@@ -611,7 +611,7 @@ namespace DuplicateLandeza
                                     
                                     foreach (string FolderXXXXX in arrFolders2)
                                     {
-                                        if (IsExcludedFolder(FolderXXXXX))
+                                        if (IsExcludedFolder(pExcludeFolder, pFolderToScan, FolderXXXXX))
                                         {
                                             continue;
                                         }
@@ -1457,14 +1457,14 @@ namespace DuplicateLandeza
         }
 
         /// <summary>
-        /// Whether the folder, or a folder between it and pFolderToScan, is in the exclusion list
-        /// of lowercased full paths.
+        /// Whether the folder, or a folder between it and Root, is in the exclusion list of
+        /// lowercased full paths. The MP3 scan uses it too.
         /// </summary>
-        private bool IsExcludedFolder(string Folder)
+        internal static bool IsExcludedFolder(Hashtable ExcludeFolder, string Root, string Folder)
         {
-            for (string Parent = Folder; Parent.Length > pFolderToScan.Length; Parent = Path.GetDirectoryName(Parent))
+            for (string Parent = Folder; Parent != null && Parent.Length > Root.Length; Parent = Path.GetDirectoryName(Parent))
             {
-                if (pExcludeFolder.Contains(Parent.ToLower()))
+                if (ExcludeFolder.Contains(Parent.ToLower()))
                 {
                     return true;
                 }

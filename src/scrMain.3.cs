@@ -206,21 +206,6 @@ namespace DuplicateLandeza
             }
 
             /// <summary>
-            /// Whether Folder, or a folder between it and the root, is in the exclusion table.
-            /// </summary>
-            private bool IsExcluded(string Folder)
-            {
-                for (string f = Folder; f != null && f.Length > pFolderToScan.Length; f = System.IO.Path.GetDirectoryName(f))
-                {
-                    if (pHashExcludedFolders.Contains(f.ToLower()))
-                    {
-                        return true;
-                    }
-                }
-                return false;
-            }
-
-            /// <summary>
             /// In recursive mode the scan visits the root's own files first, then for each
             /// top-level subfolder its own files, then every folder beneath it, reached through
             /// AllDirectories. Because the first file recorded for a tag becomes the original of
@@ -392,7 +377,7 @@ namespace DuplicateLandeza
                                     // its own listing, is logged by the catch at the end of this
                                     // block, and the scan carries on with the next top-level
                                     // subfolder. An excluded subfolder is skipped with its subtree.
-                                    if (IsExcluded(DirectoryName))
+                                    if (Scanners.IsExcludedFolder(pHashExcludedFolders, pFolderToScan, DirectoryName))
                                     {
                                         continue;
                                     }
@@ -523,7 +508,7 @@ namespace DuplicateLandeza
                                     {
                                         try
                                         {
-                                            if (IsExcluded(SubDirectory))
+                                            if (Scanners.IsExcludedFolder(pHashExcludedFolders, pFolderToScan, SubDirectory))
                                             {
                                                 continue;
                                             }
