@@ -135,18 +135,8 @@ namespace DuplicateLandeza
                                         else if (Program.pMonitorAction == Program.MonitorAction.Ask)
                                         {
                                             // The dialog runs on its own thread. monAct is one
-                                            // shared instance, so each dialog thread sets its own
-                                            // pair under the instance's lock, and the dialogs show
-                                            // one at a time.
-                                            Thread td2 = new Thread(() =>
-                                            {
-                                                lock (monAct)
-                                                {
-                                                    monAct.OriginalFile = keyFile;
-                                                    monAct.DuplicateFile = LocalFile;
-                                                    monAct.ShowDialog();
-                                                }
-                                            });
+                                            // shared instance, which shows one pair at a time.
+                                            Thread td2 = new Thread(() => monAct.ShowDialog(keyFile, LocalFile));
                                             td2.Start();
                                         }
                                     }

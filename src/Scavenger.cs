@@ -96,17 +96,8 @@ namespace DuplicateLandeza
                         else if (Program.pMonitorAction == Program.MonitorAction.Ask)
                         {
                             // The dialog runs on its own thread so the pass is not blocked. The
-                            // single monAct instance is shared, so each dialog thread sets its own
-                            // pair under the instance's lock, and the dialogs show one at a time.
-                            Thread tViewer = new Thread(() =>
-                            {
-                                lock (monAct)
-                                {
-                                    monAct.OriginalFile = Ori;
-                                    monAct.DuplicateFile = Dup;
-                                    monAct.ShowDialog();
-                                }
-                            });
+                            // single monAct instance is shared, and shows one pair at a time.
+                            Thread tViewer = new Thread(() => monAct.ShowDialog(Ori, Dup));
                             tViewer.Start();
                         }
                     }

@@ -1136,6 +1136,19 @@ namespace DuplicateLandeza
 				System.Windows.Forms.DialogResult res = objMonitorActions.ShowDialog();
 			}
 		}
+		/// <summary>
+		/// Sets the pair and shows it under this instance's lock, so a dialog thread shows its own
+		/// pair even while another thread hands on the next one; the dialogs show one at a time.
+		/// </summary>
+		internal void ShowDialog(string OriginalFile, string DuplicateFile)
+		{
+			lock (this)
+			{
+				Ori = OriginalFile;
+				Dup = DuplicateFile;
+				ShowDialog();
+			}
+		}
 		internal string OriginalFile
 		{
 			set { Ori = value; }
