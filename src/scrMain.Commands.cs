@@ -1356,7 +1356,94 @@ namespace DuplicateLandeza
             OpenOriginalFile();
         }
 
+        private void OpenduplicateFileToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            OpenDuplicateFile();
+        }
 
+        private void OpenbothToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            OpenBothFiles();
+        }
 
+        private void toolStripButtonCheckAll_Click(object sender, EventArgs e)
+        {
+            CheckAll();
+        }
+
+        private void toolStripButtonResultsCopy_Click(object sender, EventArgs e)
+        {
+            CopyDuplicates();
+        }
+
+        private void toolStripButtonResultsMove_Click(object sender, EventArgs e)
+        {
+            MoveDuplicates();
+        }
+
+        private void scrMain_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            // Every key press pops up a message box showing the character typed. This fires only
+            // while the form receives key events, for example when KeyPreview is on or the form
+            // itself has focus.
+            MessageBox.Show(e.KeyChar.ToString());
+        }
+
+        private void scrMain_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.F1)
+            {
+                // F1 opens topic "103.htm" of the help file set on helpProvider. HelpNamespace
+                // must not be null, or ToString throws.
+                Help.ShowHelp(this, helpProvider.HelpNamespace.ToString(), HelpNavigator.Topic, "103.htm");
+            }
+        }
+
+        private void cotentsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            // The help page is opened by path under the program folder through the shell, so the
+            // default program for .htm files displays it. When it cannot be opened, for example
+            // when the file is missing, the error is shown. The path is combined, because another
+            // program gets it as it is.
+            try
+            {
+                Process.Start(Path.Combine(System.Windows.Forms.Application.StartupPath, "help", "default.htm"));
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "Error Opening Help", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            }
+        }
+
+        private void DeletebothToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            DeleteBoth();
+        }
+
+        private void DeleteoriginalsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            DeleteOriginals();
+        }
+
+		/// <summary>
+		/// This static flag is shared by every form instance.
+		/// </summary>
+		private static bool shutdownRequested;
+		internal delegate void DelResetButtons();
+		internal delegate void DelShowStatus();
+		/// <summary>
+		/// These delegate types match the form fields that the scanner calls through Invoke from
+		/// worker threads. Changing a signature requires changing the matching handler and each
+		/// Invoke call that passes arguments.
+		/// </summary>
+		internal delegate void DelegateAddItemToList(System.Windows.Forms.ListViewItem lvi);
+		internal delegate void DelegateLogErrors(string value);
+
+		internal delegate void DelegateShowCurrentFile(int value);
+		/// <summary>
+		/// The size is passed as a long so that totals for files over 2 GB fit.
+		/// </summary>
+		internal delegate void DelegateShowDuplicateSize(long value);
+		internal delegate void DelegateShowProgress(int value);
     }
 }
