@@ -63,7 +63,7 @@ namespace DuplicateLandeza
         {
             if (ErrorMsg == string.Empty)
             {
-                string str = string.Empty;
+                string sizeText = string.Empty;
                 // scanCount counts the duplicates found by the size scan only. ScanFiles keeps its
                 // own local count.
                 this.scanCount++;
@@ -71,22 +71,20 @@ namespace DuplicateLandeza
                 // The unit is 1000 bytes, not 1024, so the total shows in KB only when it exceeds
                 // 1000 bytes. For example, 2,500 bytes shows as "2 KB" because integer division
                 // truncates, while exactly 1000 bytes shows as "1,000 bytes".
-                if (this.pDuplicateFileSize > 0x3e8L)
+                if (this.pDuplicateFileSize > 1000L)
                 {
-                    long num = this.pDuplicateFileSize / 0x3e8L;
-                    str = num.ToString("###,###,###,###,###,###,###") + " KB";
+                    sizeText = (this.pDuplicateFileSize / 1000L).ToString("###,###,###,###,###,###,###") + " KB";
                 }
                 else
                 {
-                    long num2 = this.pDuplicateFileSize;
                     // With this custom format a zero total prints as an empty string, because '#'
                     // writes no digit for a zero value.
-                    str = num2.ToString("###,###,###,###,###,###,###") + " bytes";
+                    sizeText = this.pDuplicateFileSize.ToString("###,###,###,###,###,###,###") + " bytes";
                 }
                 // Invoke blocks until the form has run the delegate, so the status, the size and
                 // the new list row appear in this order.
                 this.pMainForm.Invoke(this.pMainForm.delShowStat, new object[] { "Found " + this.scanCount.ToString() + " duplicate file(s)" });
-                this.pMainForm.Invoke(this.pMainForm.delShowDuplicateSize, new object[] { "Duplicate File(s) Size: " + str });
+                this.pMainForm.Invoke(this.pMainForm.delShowDuplicateSize, new object[] { "Duplicate File(s) Size: " + sizeText });
                 this.pMainForm.Invoke(this.pMainForm.delAddItem, new object[] { lvi });
             }
             else
@@ -102,7 +100,7 @@ namespace DuplicateLandeza
         /// </summary>
         private void GetSameSizeFile()
         {
-            int num = 0;
+            int folderCount = 0;
             this.pHtSameSizeFiles = new Hashtable();
             // Maps path to length. Each lookup walks the values in order, so it costs time linear
             // in the number of files kept so far. A file is kept when it matches no kept file of
@@ -118,7 +116,7 @@ namespace DuplicateLandeza
             controller.SameFileSizeDetectedEvent += new FastScanController.SameFileSizeDetectedDelegate(this.fastScan_SameFileSizeDetectedEvent);
             try
             {
-                string[] strArray;
+                string[] subFolders;
                 // pSub chooses whether subfolders are searched. pRecur then chooses between every
                 // nested level and only the immediate subfolders.
                 if (this.pSub)
@@ -127,17 +125,15 @@ namespace DuplicateLandeza
                     {
                         try
                         {
-                            strArray = Directory.GetDirectories(this.pFolder, "*.*", SearchOption.TopDirectoryOnly);
+                            subFolders = Directory.GetDirectories(this.pFolder, "*.*", SearchOption.TopDirectoryOnly);
                             // Hashtable.Values has no defined order, so the order in which
                             // patterns are searched, and which file becomes the first of its size,
                             // can vary between runs.
-                            foreach (object obj2 in this.pFileExtensions.Values)
+                            foreach (string searchPattern in this.pFileExtensions.Values)
                             {
-                                string searchPattern = (string) obj2;
                                 string[] fileNames = Directory.GetFiles(this.pFolder, searchPattern, SearchOption.TopDirectoryOnly).Where(listed.Add).ToArray();
-                                foreach (string str2 in fileNames)
+                                foreach (string strFile in fileNames)
                                 {
-                                    string strFile = str2;
                                     try
                                     {
                                         info = new FileInfo(strFile);
@@ -153,34 +149,32 @@ namespace DuplicateLandeza
                                     }
                                 }
                             }
-                            // num counts the folders visited and is used only in the summary text.
-                            num += strArray.Length;
-                            foreach (string str4 in strArray)
+                            // folderCount counts the folders visited and is used only in the summary
+                            // text.
+                            folderCount += subFolders.Length;
+                            foreach (string subFolder in subFolders)
                             {
-                                string mPath = str4;
                                 try
                                 {
                                     // Substring(3) drops the first three characters, so
                                     // "C:\RECYCLER" becomes "recycler". ToLower makes the
                                     // comparison ignore case. A path shorter than three characters
                                     // throws here, and the surrounding catch logs it.
-                                    if (mPath.Substring(3).ToLower() != "recycler")
+                                    if (subFolder.Substring(3).ToLower() != "recycler")
                                     {
-                                        if (mPath.Substring(3).ToLower() != "system volume information")
+                                        if (subFolder.Substring(3).ToLower() != "system volume information")
                                         {
-                                            foreach (object obj3 in this.pFileExtensions.Values)
+                                            foreach (string searchPattern in this.pFileExtensions.Values)
                                             {
-                                                string str6 = (string) obj3;
-                                                string[] strArray3 = Directory.GetFiles(mPath, str6).Where(listed.Add).ToArray();
-                                                foreach (string str8 in strArray3)
+                                                string[] fileNames = Directory.GetFiles(subFolder, searchPattern).Where(listed.Add).ToArray();
+                                                foreach (string strFile in fileNames)
                                                 {
-                                                    string str9 = str8;
                                                     try
                                                     {
-                                                        info = new FileInfo(str9);
-                                                        if (!this.CheckWithKept(list, controller, str9, info.Length))
+                                                        info = new FileInfo(strFile);
+                                                        if (!this.CheckWithKept(list, controller, strFile, info.Length))
                                                         {
-                                                            list.Add(str9, info.Length);
+                                                            list.Add(strFile, info.Length);
                                                         }
                                                     }
                                                     catch
@@ -193,28 +187,26 @@ namespace DuplicateLandeza
                                             // cannot be listed, the call throws and the whole
                                             // subfolder is logged as an error without its nested
                                             // folders being searched.
-                                            string[] strArray4 = Directory.GetDirectories(mPath, "*.*", SearchOption.AllDirectories);
-                                            num += strArray4.Length;
-                                            foreach (string str10 in strArray4)
+                                            string[] nestedFolders = Directory.GetDirectories(subFolder, "*.*", SearchOption.AllDirectories);
+                                            folderCount += nestedFolders.Length;
+                                            foreach (string nestedFolder in nestedFolders)
                                             {
                                                 // Each nested folder has its own try, so one
                                                 // unreadable folder is logged and the loop goes on
                                                 // to the next.
                                                 try
                                                 {
-                                                    foreach (object obj4 in this.pFileExtensions.Values)
+                                                    foreach (string searchPattern in this.pFileExtensions.Values)
                                                     {
-                                                        string str11 = (string) obj4;
-                                                        string[] strArray5 = Directory.GetFiles(str10, str11).Where(listed.Add).ToArray();
-                                                        foreach (string str13 in strArray5)
+                                                        string[] fileNames = Directory.GetFiles(nestedFolder, searchPattern).Where(listed.Add).ToArray();
+                                                        foreach (string strFile in fileNames)
                                                         {
-                                                            string str14 = str13;
                                                             try
                                                             {
-                                                                info = new FileInfo(str14);
-                                                                if (!this.CheckWithKept(list, controller, str14, info.Length))
+                                                                info = new FileInfo(strFile);
+                                                                if (!this.CheckWithKept(list, controller, strFile, info.Length))
                                                                 {
-                                                                    list.Add(str14, info.Length);
+                                                                    list.Add(strFile, info.Length);
                                                                 }
                                                             }
                                                             catch
@@ -231,15 +223,15 @@ namespace DuplicateLandeza
                                         }
                                     }
                                 }
-                                catch (Exception exception2)
+                                catch (Exception exception)
                                 {
-                                    this.pMainForm.Invoke(this.pMainForm.delLogError, new object[] { exception2.Message });
+                                    this.pMainForm.Invoke(this.pMainForm.delLogError, new object[] { exception.Message });
                                 }
                             }
                         }
-                        catch (Exception exception3)
+                        catch (Exception exception)
                         {
-                            this.pMainForm.Invoke(this.pMainForm.delLogError, new object[] { exception3.Message });
+                            this.pMainForm.Invoke(this.pMainForm.delLogError, new object[] { exception.Message });
                         }
                     }
                     else
@@ -248,20 +240,18 @@ namespace DuplicateLandeza
                         {
                             // Without pRecur only the files directly inside each immediate
                             // subfolder are searched, and nothing deeper.
-                            strArray = Directory.GetDirectories(this.pFolder);
-                            foreach (object obj5 in this.pFileExtensions.Values)
+                            subFolders = Directory.GetDirectories(this.pFolder);
+                            foreach (string searchPattern in this.pFileExtensions.Values)
                             {
-                                string str15 = (string) obj5;
-                                string[] strArray6 = Directory.GetFiles(this.pFolder, str15, SearchOption.TopDirectoryOnly).Where(listed.Add).ToArray();
-                                foreach (string str17 in strArray6)
+                                string[] fileNames = Directory.GetFiles(this.pFolder, searchPattern, SearchOption.TopDirectoryOnly).Where(listed.Add).ToArray();
+                                foreach (string strFile in fileNames)
                                 {
-                                    string str18 = str17;
                                     try
                                     {
-                                        info = new FileInfo(str18);
-                                        if (!this.CheckWithKept(list, controller, str18, info.Length))
+                                        info = new FileInfo(strFile);
+                                        if (!this.CheckWithKept(list, controller, strFile, info.Length))
                                         {
-                                            list.Add(str18, info.Length);
+                                            list.Add(strFile, info.Length);
                                         }
                                     }
                                     catch
@@ -269,29 +259,26 @@ namespace DuplicateLandeza
                                     }
                                 }
                             }
-                            num += strArray.Length;
-                            foreach (string str19 in strArray)
+                            folderCount += subFolders.Length;
+                            foreach (string subFolder in subFolders)
                             {
-                                string str20 = str19;
                                 try
                                 {
-                                    if (str20.Substring(3).ToLower() != "recycler")
+                                    if (subFolder.Substring(3).ToLower() != "recycler")
                                     {
-                                        if (str20.Substring(3).ToLower() != "system volume information")
+                                        if (subFolder.Substring(3).ToLower() != "system volume information")
                                         {
-                                            foreach (object obj6 in this.pFileExtensions.Values)
+                                            foreach (string searchPattern in this.pFileExtensions.Values)
                                             {
-                                                string str21 = (string) obj6;
-                                                string[] strArray8 = Directory.GetFiles(str20, str21).Where(listed.Add).ToArray();
-                                                foreach (string str23 in strArray8)
+                                                string[] fileNames = Directory.GetFiles(subFolder, searchPattern).Where(listed.Add).ToArray();
+                                                foreach (string strFile in fileNames)
                                                 {
-                                                    string str24 = str23;
                                                     try
                                                     {
-                                                        info = new FileInfo(str24);
-                                                        if (!this.CheckWithKept(list, controller, str24, info.Length))
+                                                        info = new FileInfo(strFile);
+                                                        if (!this.CheckWithKept(list, controller, strFile, info.Length))
                                                         {
-                                                            list.Add(str24, info.Length);
+                                                            list.Add(strFile, info.Length);
                                                         }
                                                     }
                                                     catch
@@ -302,17 +289,17 @@ namespace DuplicateLandeza
                                         }
                                     }
                                 }
-                                catch (Exception exception4)
+                                catch (Exception exception)
                                 {
                                     // Errors from one subfolder are logged, and the remaining
                                     // subfolders are still searched.
-                                    this.pMainForm.Invoke(this.pMainForm.delLogError, new object[] { exception4.Message });
+                                    this.pMainForm.Invoke(this.pMainForm.delLogError, new object[] { exception.Message });
                                 }
                             }
                         }
-                        catch (Exception exception5)
+                        catch (Exception exception)
                         {
-                            this.pMainForm.Invoke(this.pMainForm.delLogError, new object[] { exception5.Message });
+                            this.pMainForm.Invoke(this.pMainForm.delLogError, new object[] { exception.Message });
                         }
                     }
                 }
@@ -322,21 +309,19 @@ namespace DuplicateLandeza
                     // so a failing pattern is skipped silently.
                     try
                     {
-                        foreach (object obj7 in this.pFileExtensions.Values)
+                        foreach (string searchPattern in this.pFileExtensions.Values)
                         {
-                            string str25 = (string) obj7;
                             try
                             {
-                                string[] strArray9 = Directory.GetFiles(this.pFolder, str25).Where(listed.Add).ToArray();
-                                foreach (string str27 in strArray9)
+                                string[] fileNames = Directory.GetFiles(this.pFolder, searchPattern).Where(listed.Add).ToArray();
+                                foreach (string strFile in fileNames)
                                 {
-                                    string str28 = str27;
                                     try
                                     {
-                                        info = new FileInfo(str28);
-                                        if (!this.CheckWithKept(list, controller, str28, info.Length))
+                                        info = new FileInfo(strFile);
+                                        if (!this.CheckWithKept(list, controller, strFile, info.Length))
                                         {
-                                            list.Add(str28, info.Length);
+                                            list.Add(strFile, info.Length);
                                         }
                                     }
                                     catch
@@ -349,20 +334,20 @@ namespace DuplicateLandeza
                             }
                         }
                     }
-                    catch (Exception exception6)
+                    catch (Exception exception)
                     {
-                        this.pMainForm.Invoke(this.pMainForm.delLogError, new object[] { exception6.Message });
+                        this.pMainForm.Invoke(this.pMainForm.delLogError, new object[] { exception.Message });
                     }
                 }
                 // The summary text is built here but not sent to the form.
-                string str = string.Empty;
+                string summary = string.Empty;
                 if (this.pTotalFiles > 0)
                 {
-                    str = "Found " + this.pTotalFiles.ToString("###,###,###,###,###,###,###") + " files(s) in " + num.ToString("###,###,###,###,###,###,###") + " folders";
+                    summary = "Found " + this.pTotalFiles.ToString("###,###,###,###,###,###,###") + " files(s) in " + folderCount.ToString("###,###,###,###,###,###,###") + " folders";
                 }
                 else
                 {
-                    str = "No files found to scan";
+                    summary = "No files found to scan";
                 }
             }
             catch
@@ -398,66 +383,61 @@ namespace DuplicateLandeza
         /// </summary>
         private void GetFiles()
         {
-            int num = 0;
-            // els holds the file total over every pattern. Where(listed.Add) keeps only the paths
-            // no earlier listing gave, so a file matching two patterns is counted once, as
+            int folderCount = 0;
+            // fileCount holds the file total over every pattern. Where(listed.Add) keeps only the
+            // paths no earlier listing gave, so a file matching two patterns is counted once, as
             // ScanFiles takes it once.
-            int els = 0;
+            int fileCount = 0;
             HashSet<string> listed = new HashSet<string>();
             try
             {
-                string str;
-                string[] strArray;
+                string[] subFolders;
                 if (this.pSub)
                 {
                     if (this.pRecur)
                     {
                         try
                         {
-                            strArray = Directory.GetDirectories(this.pFolder, "*.*", SearchOption.TopDirectoryOnly);
+                            subFolders = Directory.GetDirectories(this.pFolder, "*.*", SearchOption.TopDirectoryOnly);
                             // Status text is sent before each listing so the form shows which
                             // folder is being read while a large directory is enumerated.
                             this.pMainForm.Invoke(this.pMainForm.delShowStat, new object[] { "Obtaining Directories ..." });
-                            foreach (object obj2 in this.pFileExtensions.Values)
+                            foreach (string searchPattern in this.pFileExtensions.Values)
                             {
-                                str = (string) obj2;
                                 this.pMainForm.Invoke(this.pMainForm.delShowStat, new object[] { "Obtaining Files in " + this.pFolder + "..." });
-                                string[] strArray2 = Directory.GetFiles(this.pFolder, str, SearchOption.TopDirectoryOnly).Where(listed.Add).ToArray();
-                                els += strArray2.Length;
+                                string[] fileNames = Directory.GetFiles(this.pFolder, searchPattern, SearchOption.TopDirectoryOnly).Where(listed.Add).ToArray();
+                                fileCount += fileNames.Length;
                             }
-                            num += strArray.Length;
-                            foreach (string str2 in strArray)
+                            folderCount += subFolders.Length;
+                            foreach (string subFolder in subFolders)
                             {
-                                string str3 = str2;
                                 try
                                 {
-                                    if (str3.Substring(3).ToLower() != "recycler")
+                                    if (subFolder.Substring(3).ToLower() != "recycler")
                                     {
-                                        if (str3.Substring(3).ToLower() != "system volume information")
+                                        if (subFolder.Substring(3).ToLower() != "system volume information")
                                         {
-                                            foreach (object obj3 in this.pFileExtensions.Values)
+                                            foreach (string searchPattern in this.pFileExtensions.Values)
                                             {
-                                                str = (string) obj3;
-                                                this.pMainForm.Invoke(this.pMainForm.delShowStat, new object[] { "Obtaining Files in " + str3 + "..." });
-                                                string[] strArray3 = Directory.GetFiles(str3, str).Where(listed.Add).ToArray();
-                                                els += strArray3.Length;
+                                                this.pMainForm.Invoke(this.pMainForm.delShowStat, new object[] { "Obtaining Files in " + subFolder + "..." });
+                                                string[] fileNames = Directory.GetFiles(subFolder, searchPattern).Where(listed.Add).ToArray();
+                                                fileCount += fileNames.Length;
                                             }
-                                            this.pMainForm.Invoke(this.pMainForm.delShowStat, new object[] { "Obtaining Directories in " + str3 + "..." });
+                                            this.pMainForm.Invoke(this.pMainForm.delShowStat, new object[] { "Obtaining Directories in " + subFolder + "..." });
                                             // Listing the whole tree at once means a single access
                                             // error aborts the count for this subfolder. The outer
                                             // catch logs it.
-                                            string[] strArray4 = Directory.GetDirectories(str3, "*.*", SearchOption.AllDirectories);
-                                            num += strArray4.Length;
-                                            foreach (string str5 in strArray4)
+                                            string[] nestedFolders = Directory.GetDirectories(subFolder, "*.*", SearchOption.AllDirectories);
+                                            folderCount += nestedFolders.Length;
+                                            foreach (string nestedFolder in nestedFolders)
                                             {
                                                 try
                                                 {
-                                                    foreach (object obj4 in this.pFileExtensions.Values)
+                                                    foreach (string searchPattern in this.pFileExtensions.Values)
                                                     {
-                                                        str = (string) obj4;
-                                                        this.pMainForm.Invoke(this.pMainForm.delShowStat, new object[] { "Obtaining Files in " + str5 + "..." });
-                                                        string[] strArray5 = Directory.GetFiles(str5, str).Where(listed.Add).ToArray();
-                                                        els += strArray5.Length;
+                                                        this.pMainForm.Invoke(this.pMainForm.delShowStat, new object[] { "Obtaining Files in " + nestedFolder + "..." });
+                                                        string[] fileNames = Directory.GetFiles(nestedFolder, searchPattern).Where(listed.Add).ToArray();
+                                                        fileCount += fileNames.Length;
                                                     }
                                                 }
                                                 catch (Exception exception)
@@ -468,46 +448,43 @@ namespace DuplicateLandeza
                                         }
                                     }
                                 }
-                                catch (Exception exception2)
+                                catch (Exception exception)
                                 {
-                                    this.pMainForm.Invoke(this.pMainForm.delLogError, new object[] { exception2.Message });
+                                    this.pMainForm.Invoke(this.pMainForm.delLogError, new object[] { exception.Message });
                                 }
                             }
                         }
-                        catch (Exception exception3)
+                        catch (Exception exception)
                         {
-                            this.pMainForm.Invoke(this.pMainForm.delLogError, new object[] { exception3.Message });
+                            this.pMainForm.Invoke(this.pMainForm.delLogError, new object[] { exception.Message });
                         }
                     }
                     else
                     {
                         try
                         {
-                            strArray = Directory.GetDirectories(this.pFolder);
+                            subFolders = Directory.GetDirectories(this.pFolder);
                             this.pMainForm.Invoke(this.pMainForm.delShowStat, new object[] { "Obtaining Directories in " + this.pFolder + "..." });
-                            foreach (object obj5 in this.pFileExtensions.Values)
+                            foreach (string searchPattern in this.pFileExtensions.Values)
                             {
-                                str = (string) obj5;
                                 this.pMainForm.Invoke(this.pMainForm.delShowStat, new object[] { "Obtaining Files in " + this.pFolder + "..." });
-                                string[] strArray6 = Directory.GetFiles(this.pFolder, str, SearchOption.TopDirectoryOnly).Where(listed.Add).ToArray();
-                                els += strArray6.Length;
+                                string[] fileNames = Directory.GetFiles(this.pFolder, searchPattern, SearchOption.TopDirectoryOnly).Where(listed.Add).ToArray();
+                                fileCount += fileNames.Length;
                             }
-                            num += strArray.Length;
-                            foreach (string str6 in strArray)
+                            folderCount += subFolders.Length;
+                            foreach (string subFolder in subFolders)
                             {
-                                string str7 = str6;
                                 try
                                 {
-                                    if (str7.Substring(3).ToLower() != "recycler")
+                                    if (subFolder.Substring(3).ToLower() != "recycler")
                                     {
-                                        if (str7.Substring(3).ToLower() != "system volume information")
+                                        if (subFolder.Substring(3).ToLower() != "system volume information")
                                         {
-                                            foreach (object obj6 in this.pFileExtensions.Values)
+                                            foreach (string searchPattern in this.pFileExtensions.Values)
                                             {
-                                                str = (string) obj6;
-                                                this.pMainForm.Invoke(this.pMainForm.delShowStat, new object[] { "Obtaining Files in " + str7 + "..." });
-                                                string[] strArray8 = Directory.GetFiles(str7, str).Where(listed.Add).ToArray();
-                                                els += strArray8.Length;
+                                                this.pMainForm.Invoke(this.pMainForm.delShowStat, new object[] { "Obtaining Files in " + subFolder + "..." });
+                                                string[] fileNames = Directory.GetFiles(subFolder, searchPattern).Where(listed.Add).ToArray();
+                                                fileCount += fileNames.Length;
                                             }
                                         }
                                     }
@@ -523,44 +500,43 @@ namespace DuplicateLandeza
                     }
                     // pTotalFiles is set only after every folder has been counted, so it is never
                     // a partial count when ScanFiles starts.
-                    this.pTotalFiles = els;
-                    string text = string.Empty;
-                    if (els > 0)
+                    this.pTotalFiles = fileCount;
+                    string summary = string.Empty;
+                    if (fileCount > 0)
                     {
-                        text = "Found " + els.ToString("###,###,###,###,###,###,###") + " files(s) in " + num.ToString("###,###,###,###,###,###,###") + " folders";
+                        summary = "Found " + fileCount.ToString("###,###,###,###,###,###,###") + " files(s) in " + folderCount.ToString("###,###,###,###,###,###,###") + " folders";
                     }
                     else
                     {
-                        text = "No files found to scan";
+                        summary = "No files found to scan";
                     }
                 }
                 else
                 {
                     try
                     {
-                        foreach (object obj7 in this.pFileExtensions.Values)
+                        foreach (string searchPattern in this.pFileExtensions.Values)
                         {
-                            str = (string) obj7;
                             try
                             {
-                                string[] strArray9 = Directory.GetFiles(this.pFolder, str).Where(listed.Add).ToArray();
-                                els += strArray9.Length;
+                                string[] fileNames = Directory.GetFiles(this.pFolder, searchPattern).Where(listed.Add).ToArray();
+                                fileCount += fileNames.Length;
                             }
                             catch
                             {
                             }
                         }
-                        // In the top-folder-only mode no folders are counted, so num stays 0 in
-                        // this summary.
-                        this.pTotalFiles = els;
-                        string str8 = string.Empty;
-                        if (els > 0)
+                        // In the top-folder-only mode no folders are counted, so folderCount stays 0
+                        // in this summary.
+                        this.pTotalFiles = fileCount;
+                        string summary = string.Empty;
+                        if (fileCount > 0)
                         {
-                            str8 = "Found " + els.ToString("###,###,###,###,###,###,###") + " files(s) in " + num.ToString("###,###,###,###,###,###,###") + " folders";
+                            summary = "Found " + fileCount.ToString("###,###,###,###,###,###,###") + " files(s) in " + folderCount.ToString("###,###,###,###,###,###,###") + " folders";
                         }
                         else
                         {
-                            str8 = "No files found to scan";
+                            summary = "No files found to scan";
                         }
                     }
                     catch
@@ -579,16 +555,14 @@ namespace DuplicateLandeza
         /// </summary>
         private void ScanFiles()
         {
-            // num counts the duplicates found in this run and feeds both the running status and
-            // the final summary.
-            int num = 0;
+            // duplicateCount counts the duplicates found in this run and feeds both the running
+            // status and the final summary.
+            int duplicateCount = 0;
             // Maps path to CRC. The first file with a given CRC stays the reference, and every
             // later match is listed against it.
             this.pHtFiles = new SortedList();
             try
             {
-                string text;
-                long num2;
                 ListViewItem item;
                 if (this.pSub)
                 {
@@ -597,18 +571,16 @@ namespace DuplicateLandeza
                         // The files of every pattern are gathered, a path that two patterns
                         // list only once.
                         this.filesInMainFolder = new string[0];
-                        foreach (object obj2 in this.pFileExtensions.Values)
+                        foreach (string searchPattern in this.pFileExtensions.Values)
                         {
-                            text = (string) obj2;
-                            this.filesInMainFolder = this.filesInMainFolder.Union(Directory.GetFiles(this.pFolder, text, SearchOption.TopDirectoryOnly)).ToArray();
+                            this.filesInMainFolder = this.filesInMainFolder.Union(Directory.GetFiles(this.pFolder, searchPattern, SearchOption.TopDirectoryOnly)).ToArray();
                         }
-                        foreach (string str2 in this.filesInMainFolder)
+                        foreach (string strFile in this.filesInMainFolder)
                         {
-                            string strFile = str2;
                             try
                             {
                                 uint fastCRC;
-                                int num3;
+                                int index;
                                 // currentFile is incremented before the file is read, so files
                                 // that fail still advance the progress.
                                 this.currentFile++;
@@ -618,25 +590,23 @@ namespace DuplicateLandeza
                                     // IndexOfValue boxes the uint and compares by value. The
                                     // search is linear, so the total cost grows with the square of
                                     // the file count.
-                                    num3 = this.pHtFiles.IndexOfValue(fastCRC);
-                                    if (num3 >= 0)
+                                    index = this.pHtFiles.IndexOfValue(fastCRC);
+                                    if (index >= 0)
                                     {
-                                        string str = string.Empty;
-                                        string strName = this.pHtFiles.GetKey(num3).ToString();
-                                        num++;
+                                        string sizeText = string.Empty;
+                                        string strName = this.pHtFiles.GetKey(index).ToString();
+                                        duplicateCount++;
                                         this.pDuplicateFileSize += info.Length;
-                                        if (this.pDuplicateFileSize > 0x3e8L)
+                                        if (this.pDuplicateFileSize > 1000L)
                                         {
-                                            num2 = this.pDuplicateFileSize / 0x3e8L;
-                                            str = num2.ToString("###,###,###,###,###,###,###") + " KB";
+                                            sizeText = (this.pDuplicateFileSize / 1000L).ToString("###,###,###,###,###,###,###") + " KB";
                                         }
                                         else
                                         {
-                                            num2 = this.pDuplicateFileSize;
-                                            str = num2.ToString("###,###,###,###,###,###,###") + " bytes";
+                                            sizeText = this.pDuplicateFileSize.ToString("###,###,###,###,###,###,###") + " bytes";
                                         }
-                                        this.pMainForm.Invoke(this.pMainForm.delShowStat, new object[] { "Found " + num.ToString() + " duplicate file(s)" });
-                                        this.pMainForm.Invoke(this.pMainForm.delShowDuplicateSize, new object[] { "Duplicate File(s) Size: " + str });
+                                        this.pMainForm.Invoke(this.pMainForm.delShowStat, new object[] { "Found " + duplicateCount.ToString() + " duplicate file(s)" });
+                                        this.pMainForm.Invoke(this.pMainForm.delShowDuplicateSize, new object[] { "Duplicate File(s) Size: " + sizeText });
                                         // Each row holds the earlier matching file as Text and the
                                         // newly found file as the sub-item.
                                         item = new ListViewItem {
@@ -651,13 +621,13 @@ namespace DuplicateLandeza
                                     }
                                 }
                             }
-                            catch (OutOfMemoryException exception)
+                            catch (OutOfMemoryException)
                             {
                                 this.pMainForm.Invoke(this.pMainForm.delLogError, new object[] { "Out of memory while scanning file : " + strFile + ".File may be too larger" });
                             }
-                            catch (Exception exception2)
+                            catch (Exception exception)
                             {
-                                this.pMainForm.Invoke(this.pMainForm.delLogError, new object[] { exception2.Message });
+                                this.pMainForm.Invoke(this.pMainForm.delLogError, new object[] { exception.Message });
                             }
                             finally
                             {
@@ -665,167 +635,158 @@ namespace DuplicateLandeza
                                 // example, 3 of 8 files gives 37.5, which is cast to 37. This
                                 // relies on GetFiles having set pTotalFiles to the same total
                                 // first.
-                                int mPercent = (int) ((((float) this.currentFile) / ((float) this.pTotalFiles)) * 100f);
-                                this.pMainForm.Invoke(this.pMainForm.delProgress, new object[] { mPercent });
+                                int percent = (int) (((float) this.currentFile / this.pTotalFiles) * 100f);
+                                this.pMainForm.Invoke(this.pMainForm.delProgress, new object[] { percent });
                                 this.pMainForm.Invoke(this.pMainForm.delShowCurrentFile, new object[] { this.currentFile });
                             }
                         }
-                        string[] strArray = Directory.GetDirectories(this.pFolder, "*.*", SearchOption.TopDirectoryOnly);
-                        foreach (string str4 in strArray)
+                        string[] subFolders = Directory.GetDirectories(this.pFolder, "*.*", SearchOption.TopDirectoryOnly);
+                        foreach (string subFolder in subFolders)
                         {
-                            string str5 = str4;
                             try
                             {
-                                if (str5.Substring(3).ToLower() != "recycler")
+                                if (subFolder.Substring(3).ToLower() != "recycler")
                                 {
-                                    if (str5.Substring(3).ToLower() != "system volume information")
+                                    if (subFolder.Substring(3).ToLower() != "system volume information")
                                     {
                                         this.topTempFiles = new string[0];
-                                        foreach (object obj3 in this.pFileExtensions.Values)
+                                        foreach (string searchPattern in this.pFileExtensions.Values)
                                         {
-                                            text = (string) obj3;
-                                            this.topTempFiles = this.topTempFiles.Union(Directory.GetFiles(str5, text)).ToArray();
+                                            this.topTempFiles = this.topTempFiles.Union(Directory.GetFiles(subFolder, searchPattern)).ToArray();
                                         }
-                                        foreach (string str6 in this.topTempFiles)
+                                        foreach (string strFile in this.topTempFiles)
                                         {
-                                            string str7 = str6;
                                             try
                                             {
-                                                uint num5;
-                                                int num6;
+                                                uint fastCRC;
+                                                int index;
                                                 this.currentFile++;
-                                                FileInfo info2 = new FileInfo(str7);
-                                                if ((num5 = CRCCheck.GetFastCRC(str7)).ToString() != string.Empty)
+                                                FileInfo info = new FileInfo(strFile);
+                                                if ((fastCRC = CRCCheck.GetFastCRC(strFile)).ToString() != string.Empty)
                                                 {
-                                                    num6 = this.pHtFiles.IndexOfValue(num5);
-                                                    if (num6 >= 0)
+                                                    index = this.pHtFiles.IndexOfValue(fastCRC);
+                                                    if (index >= 0)
                                                     {
-                                                        string str8 = string.Empty;
-                                                        string str9 = this.pHtFiles.GetKey(num6).ToString();
-                                                        num++;
-                                                        this.pDuplicateFileSize += info2.Length;
-                                                        if (this.pDuplicateFileSize > 0x3e8L)
+                                                        string sizeText = string.Empty;
+                                                        string strName = this.pHtFiles.GetKey(index).ToString();
+                                                        duplicateCount++;
+                                                        this.pDuplicateFileSize += info.Length;
+                                                        if (this.pDuplicateFileSize > 1000L)
                                                         {
-                                                            num2 = this.pDuplicateFileSize / 0x3e8L;
-                                                            str8 = num2.ToString("###,###,###,###,###,###,###") + " KB";
+                                                            sizeText = (this.pDuplicateFileSize / 1000L).ToString("###,###,###,###,###,###,###") + " KB";
                                                         }
                                                         else
                                                         {
-                                                            num2 = this.pDuplicateFileSize;
-                                                            str8 = num2.ToString("###,###,###,###,###,###,###") + " bytes";
+                                                            sizeText = this.pDuplicateFileSize.ToString("###,###,###,###,###,###,###") + " bytes";
                                                         }
-                                                        this.pMainForm.Invoke(this.pMainForm.delShowStat, new object[] { "Found " + num.ToString() + " duplicate file(s)" });
-                                                        this.pMainForm.Invoke(this.pMainForm.delShowDuplicateSize, new object[] { "Duplicate File(s) Size: " + str8 });
+                                                        this.pMainForm.Invoke(this.pMainForm.delShowStat, new object[] { "Found " + duplicateCount.ToString() + " duplicate file(s)" });
+                                                        this.pMainForm.Invoke(this.pMainForm.delShowDuplicateSize, new object[] { "Duplicate File(s) Size: " + sizeText });
                                                         item = new ListViewItem {
-                                                            Text = str9
+                                                            Text = strName
                                                         };
-                                                        item.SubItems.Add(str7);
+                                                        item.SubItems.Add(strFile);
                                                         this.pMainForm.Invoke(this.pMainForm.delAddItem, new object[] { item });
                                                     }
                                                     else
                                                     {
-                                                        this.pHtFiles.Add(str7, num5);
+                                                        this.pHtFiles.Add(strFile, fastCRC);
                                                     }
                                                 }
                                             }
-                                            catch (OutOfMemoryException exception)
+                                            catch (OutOfMemoryException)
                                             {
-                                                this.pMainForm.Invoke(this.pMainForm.delLogError, new object[] { "Out of memory while scanning file : " + str7 + ".File may be too larger" });
+                                                this.pMainForm.Invoke(this.pMainForm.delLogError, new object[] { "Out of memory while scanning file : " + strFile + ".File may be too larger" });
                                             }
-                                            catch (Exception exception2)
+                                            catch (Exception exception)
                                             {
-                                                this.pMainForm.Invoke(this.pMainForm.delLogError, new object[] { exception2.Message });
+                                                this.pMainForm.Invoke(this.pMainForm.delLogError, new object[] { exception.Message });
                                             }
                                             finally
                                             {
-                                                int num7 = (int) ((((float) this.currentFile) / ((float) this.pTotalFiles)) * 100f);
-                                                this.pMainForm.Invoke(this.pMainForm.delProgress, new object[] { num7 });
+                                                int percent = (int) (((float) this.currentFile / this.pTotalFiles) * 100f);
+                                                this.pMainForm.Invoke(this.pMainForm.delProgress, new object[] { percent });
                                                 this.pMainForm.Invoke(this.pMainForm.delShowCurrentFile, new object[] { this.currentFile });
                                             }
                                         }
                                         // Nested folders are taken from the whole tree under each
                                         // immediate subfolder, matching the folders counted in
                                         // GetFiles.
-                                        string[] strArray3 = Directory.GetDirectories(str5, "*.*", SearchOption.AllDirectories);
-                                        foreach (string str10 in strArray3)
+                                        string[] nestedFolders = Directory.GetDirectories(subFolder, "*.*", SearchOption.AllDirectories);
+                                        foreach (string nestedFolder in nestedFolders)
                                         {
                                             try
                                             {
                                                 this.tempFiles = new string[0];
-                                                foreach (object obj4 in this.pFileExtensions.Values)
+                                                foreach (string searchPattern in this.pFileExtensions.Values)
                                                 {
-                                                    text = (string) obj4;
-                                                    this.tempFiles = this.tempFiles.Union(Directory.GetFiles(str10, text)).ToArray();
+                                                    this.tempFiles = this.tempFiles.Union(Directory.GetFiles(nestedFolder, searchPattern)).ToArray();
                                                 }
-                                                foreach (string str11 in this.tempFiles)
+                                                foreach (string strFile in this.tempFiles)
                                                 {
-                                                    string str12 = str11;
                                                     try
                                                     {
-                                                        uint num8;
-                                                        int num9;
+                                                        uint fastCRC;
+                                                        int index;
                                                         this.currentFile++;
-                                                        FileInfo info3 = new FileInfo(str12);
-                                                        if ((num8 = CRCCheck.GetFastCRC(str12)).ToString() != string.Empty)
+                                                        FileInfo info = new FileInfo(strFile);
+                                                        if ((fastCRC = CRCCheck.GetFastCRC(strFile)).ToString() != string.Empty)
                                                         {
-                                                            num9 = this.pHtFiles.IndexOfValue(num8);
-                                                            if (num9 >= 0)
+                                                            index = this.pHtFiles.IndexOfValue(fastCRC);
+                                                            if (index >= 0)
                                                             {
-                                                                string str13 = string.Empty;
-                                                                string str14 = this.pHtFiles.GetKey(num9).ToString();
-                                                                num++;
-                                                                this.pDuplicateFileSize += info3.Length;
-                                                                if (this.pDuplicateFileSize > 0x3e8L)
+                                                                string sizeText = string.Empty;
+                                                                string strName = this.pHtFiles.GetKey(index).ToString();
+                                                                duplicateCount++;
+                                                                this.pDuplicateFileSize += info.Length;
+                                                                if (this.pDuplicateFileSize > 1000L)
                                                                 {
-                                                                    num2 = this.pDuplicateFileSize / 0x3e8L;
-                                                                    str13 = num2.ToString("###,###,###,###,###,###,###") + " KB";
+                                                                    sizeText = (this.pDuplicateFileSize / 1000L).ToString("###,###,###,###,###,###,###") + " KB";
                                                                 }
                                                                 else
                                                                 {
-                                                                    num2 = this.pDuplicateFileSize;
-                                                                    str13 = num2.ToString("###,###,###,###,###,###,###") + " bytes";
+                                                                    sizeText = this.pDuplicateFileSize.ToString("###,###,###,###,###,###,###") + " bytes";
                                                                 }
-                                                                this.pMainForm.Invoke(this.pMainForm.delShowStat, new object[] { "Found " + num.ToString() + " duplicate file(s)" });
-                                                                this.pMainForm.Invoke(this.pMainForm.delShowDuplicateSize, new object[] { "Duplicate File(s) Size: " + str13 });
+                                                                this.pMainForm.Invoke(this.pMainForm.delShowStat, new object[] { "Found " + duplicateCount.ToString() + " duplicate file(s)" });
+                                                                this.pMainForm.Invoke(this.pMainForm.delShowDuplicateSize, new object[] { "Duplicate File(s) Size: " + sizeText });
                                                                 item = new ListViewItem {
-                                                                    Text = str14
+                                                                    Text = strName
                                                                 };
-                                                                item.SubItems.Add(str12);
+                                                                item.SubItems.Add(strFile);
                                                                 this.pMainForm.Invoke(this.pMainForm.delAddItem, new object[] { item });
                                                             }
                                                             else
                                                             {
-                                                                this.pHtFiles.Add(str12, num8);
+                                                                this.pHtFiles.Add(strFile, fastCRC);
                                                             }
                                                         }
                                                     }
-                                                    catch (OutOfMemoryException exception3)
+                                                    catch (OutOfMemoryException)
                                                     {
-                                                        this.pMainForm.Invoke(this.pMainForm.delLogError, new object[] { "Out of memory while scanning file : " + str12 + ".File may be too larger" });
+                                                        this.pMainForm.Invoke(this.pMainForm.delLogError, new object[] { "Out of memory while scanning file : " + strFile + ".File may be too larger" });
                                                     }
-                                                    catch (Exception exception4)
+                                                    catch (Exception exception)
                                                     {
-                                                        this.pMainForm.Invoke(this.pMainForm.delLogError, new object[] { exception4.Message });
+                                                        this.pMainForm.Invoke(this.pMainForm.delLogError, new object[] { exception.Message });
                                                     }
                                                     finally
                                                     {
-                                                        int num10 = (int) ((((float) this.currentFile) / ((float) this.pTotalFiles)) * 100f);
-                                                        this.pMainForm.Invoke(this.pMainForm.delProgress, new object[] { num10 });
+                                                        int percent = (int) (((float) this.currentFile / this.pTotalFiles) * 100f);
+                                                        this.pMainForm.Invoke(this.pMainForm.delProgress, new object[] { percent });
                                                         this.pMainForm.Invoke(this.pMainForm.delShowCurrentFile, new object[] { this.currentFile });
                                                     }
                                                 }
                                             }
-                                            catch (Exception exception5)
+                                            catch (Exception exception)
                                             {
-                                                this.pMainForm.Invoke(this.pMainForm.delLogError, new object[] { exception5.Message });
+                                                this.pMainForm.Invoke(this.pMainForm.delLogError, new object[] { exception.Message });
                                             }
                                         }
                                     }
                                 }
                             }
-                            catch (Exception exception6)
+                            catch (Exception exception)
                             {
-                                this.pMainForm.Invoke(this.pMainForm.delLogError, new object[] { exception6.Message });
+                                this.pMainForm.Invoke(this.pMainForm.delLogError, new object[] { exception.Message });
                             }
                         }
                     }
@@ -833,149 +794,140 @@ namespace DuplicateLandeza
                     {
                         // The subfolder list is fetched before the top folder is scanned.
                         // Subfolders are scanned afterwards, and only one level deep.
-                        string[] strArray = Directory.GetDirectories(this.pFolder, "*.*", SearchOption.TopDirectoryOnly);
+                        string[] subFolders = Directory.GetDirectories(this.pFolder, "*.*", SearchOption.TopDirectoryOnly);
                         this.filesInMainFolder = new string[0];
-                        foreach (object obj5 in this.pFileExtensions.Values)
+                        foreach (string searchPattern in this.pFileExtensions.Values)
                         {
-                            text = (string) obj5;
-                            this.filesInMainFolder = this.filesInMainFolder.Union(Directory.GetFiles(this.pFolder, text, SearchOption.TopDirectoryOnly)).ToArray();
+                            this.filesInMainFolder = this.filesInMainFolder.Union(Directory.GetFiles(this.pFolder, searchPattern, SearchOption.TopDirectoryOnly)).ToArray();
                         }
-                        foreach (string str15 in this.filesInMainFolder)
+                        foreach (string strFile in this.filesInMainFolder)
                         {
-                            string str16 = str15;
                             try
                             {
-                                uint num11;
-                                int num12;
+                                uint fastCRC;
+                                int index;
                                 this.currentFile++;
-                                FileInfo info4 = new FileInfo(str16);
-                                if ((num11 = CRCCheck.GetFastCRC(str16)).ToString() != string.Empty)
+                                FileInfo info = new FileInfo(strFile);
+                                if ((fastCRC = CRCCheck.GetFastCRC(strFile)).ToString() != string.Empty)
                                 {
-                                    num12 = this.pHtFiles.IndexOfValue(num11);
-                                    if (num12 >= 0)
+                                    index = this.pHtFiles.IndexOfValue(fastCRC);
+                                    if (index >= 0)
                                     {
-                                        string str17 = string.Empty;
-                                        string str18 = this.pHtFiles.GetKey(num12).ToString();
-                                        num++;
-                                        this.pDuplicateFileSize += info4.Length;
-                                        if (this.pDuplicateFileSize > 0x3e8L)
+                                        string sizeText = string.Empty;
+                                        string strName = this.pHtFiles.GetKey(index).ToString();
+                                        duplicateCount++;
+                                        this.pDuplicateFileSize += info.Length;
+                                        if (this.pDuplicateFileSize > 1000L)
                                         {
-                                            num2 = this.pDuplicateFileSize / 0x3e8L;
-                                            str17 = num2.ToString("###,###,###,###,###,###,###") + " KB";
+                                            sizeText = (this.pDuplicateFileSize / 1000L).ToString("###,###,###,###,###,###,###") + " KB";
                                         }
                                         else
                                         {
-                                            num2 = this.pDuplicateFileSize;
-                                            str17 = num2.ToString("###,###,###,###,###,###,###") + " bytes";
+                                            sizeText = this.pDuplicateFileSize.ToString("###,###,###,###,###,###,###") + " bytes";
                                         }
-                                        this.pMainForm.Invoke(this.pMainForm.delShowStat, new object[] { "Found " + num.ToString() + " duplicate file(s)" });
-                                        this.pMainForm.Invoke(this.pMainForm.delShowDuplicateSize, new object[] { "Duplicate File(s) Size: " + str17 });
+                                        this.pMainForm.Invoke(this.pMainForm.delShowStat, new object[] { "Found " + duplicateCount.ToString() + " duplicate file(s)" });
+                                        this.pMainForm.Invoke(this.pMainForm.delShowDuplicateSize, new object[] { "Duplicate File(s) Size: " + sizeText });
                                         item = new ListViewItem {
-                                            Text = str18
+                                            Text = strName
                                         };
-                                        item.SubItems.Add(str16);
+                                        item.SubItems.Add(strFile);
                                         this.pMainForm.Invoke(this.pMainForm.delAddItem, new object[] { item });
                                     }
                                     else
                                     {
-                                        this.pHtFiles.Add(str16, num11);
+                                        this.pHtFiles.Add(strFile, fastCRC);
                                     }
                                 }
                             }
-                            catch (OutOfMemoryException exception7)
+                            catch (OutOfMemoryException)
                             {
-                                this.pMainForm.Invoke(this.pMainForm.delLogError, new object[] { "Out of memory while scanning file : " + str16 + ".File may be too larger" });
+                                this.pMainForm.Invoke(this.pMainForm.delLogError, new object[] { "Out of memory while scanning file : " + strFile + ".File may be too larger" });
                             }
-                            catch (Exception exception8)
+                            catch (Exception exception)
                             {
-                                this.pMainForm.Invoke(this.pMainForm.delLogError, new object[] { exception8.Message });
+                                this.pMainForm.Invoke(this.pMainForm.delLogError, new object[] { exception.Message });
                             }
                             finally
                             {
-                                int num13 = (int) ((((float) this.currentFile) / ((float) this.pTotalFiles)) * 100f);
-                                this.pMainForm.Invoke(this.pMainForm.delProgress, new object[] { num13 });
+                                int percent = (int) (((float) this.currentFile / this.pTotalFiles) * 100f);
+                                this.pMainForm.Invoke(this.pMainForm.delProgress, new object[] { percent });
                                 this.pMainForm.Invoke(this.pMainForm.delShowCurrentFile, new object[] { this.currentFile });
                             }
                         }
                         // Only the immediate subfolders are searched here, with no nested levels.
-                        foreach (string str19 in strArray)
+                        foreach (string subFolder in subFolders)
                         {
-                            string str20 = str19;
                             try
                             {
-                                if (str20.Substring(3).ToLower() != "recycler")
+                                if (subFolder.Substring(3).ToLower() != "recycler")
                                 {
-                                    if (str20.Substring(3).ToLower() != "system volume information")
+                                    if (subFolder.Substring(3).ToLower() != "system volume information")
                                     {
                                         this.tempFiles = new string[0];
-                                        foreach (object obj6 in this.pFileExtensions.Values)
+                                        foreach (string searchPattern in this.pFileExtensions.Values)
                                         {
-                                            text = (string) obj6;
-                                            this.tempFiles = this.tempFiles.Union(Directory.GetFiles(str20, text)).ToArray();
+                                            this.tempFiles = this.tempFiles.Union(Directory.GetFiles(subFolder, searchPattern)).ToArray();
                                         }
-                                        foreach (string str21 in this.tempFiles)
+                                        foreach (string strFile in this.tempFiles)
                                         {
-                                            string str22 = str21;
                                             try
                                             {
-                                                uint num14;
-                                                int num15;
+                                                uint fastCRC;
+                                                int index;
                                                 this.currentFile++;
-                                                FileInfo info5 = new FileInfo(str22);
-                                                if ((num14 = CRCCheck.GetFastCRC(str22)).ToString() != string.Empty)
+                                                FileInfo info = new FileInfo(strFile);
+                                                if ((fastCRC = CRCCheck.GetFastCRC(strFile)).ToString() != string.Empty)
                                                 {
-                                                    num15 = this.pHtFiles.IndexOfValue(num14);
-                                                    if (num15 >= 0)
+                                                    index = this.pHtFiles.IndexOfValue(fastCRC);
+                                                    if (index >= 0)
                                                     {
-                                                        string str23 = string.Empty;
-                                                        string str24 = this.pHtFiles.GetKey(num15).ToString();
-                                                        num++;
-                                                        this.pDuplicateFileSize += info5.Length;
-                                                        if (this.pDuplicateFileSize > 0x3e8L)
+                                                        string sizeText = string.Empty;
+                                                        string strName = this.pHtFiles.GetKey(index).ToString();
+                                                        duplicateCount++;
+                                                        this.pDuplicateFileSize += info.Length;
+                                                        if (this.pDuplicateFileSize > 1000L)
                                                         {
-                                                            num2 = this.pDuplicateFileSize / 0x3e8L;
-                                                            str23 = num2.ToString("###,###,###,###,###,###,###") + " KB";
+                                                            sizeText = (this.pDuplicateFileSize / 1000L).ToString("###,###,###,###,###,###,###") + " KB";
                                                         }
                                                         else
                                                         {
-                                                            num2 = this.pDuplicateFileSize;
-                                                            str23 = num2.ToString("###,###,###,###,###,###,###") + " bytes";
+                                                            sizeText = this.pDuplicateFileSize.ToString("###,###,###,###,###,###,###") + " bytes";
                                                         }
-                                                        this.pMainForm.Invoke(this.pMainForm.delShowStat, new object[] { "Found " + num.ToString() + " duplicate file(s)" });
-                                                        this.pMainForm.Invoke(this.pMainForm.delShowDuplicateSize, new object[] { "Duplicate File(s) Size: " + str23 });
+                                                        this.pMainForm.Invoke(this.pMainForm.delShowStat, new object[] { "Found " + duplicateCount.ToString() + " duplicate file(s)" });
+                                                        this.pMainForm.Invoke(this.pMainForm.delShowDuplicateSize, new object[] { "Duplicate File(s) Size: " + sizeText });
                                                         item = new ListViewItem {
-                                                            Text = str24
+                                                            Text = strName
                                                         };
-                                                        item.SubItems.Add(str22);
+                                                        item.SubItems.Add(strFile);
                                                         this.pMainForm.Invoke(this.pMainForm.delAddItem, new object[] { item });
                                                     }
                                                     else
                                                     {
-                                                        this.pHtFiles.Add(str22, num14);
+                                                        this.pHtFiles.Add(strFile, fastCRC);
                                                     }
                                                 }
                                             }
-                                            catch (OutOfMemoryException exception9)
+                                            catch (OutOfMemoryException)
                                             {
-                                                this.pMainForm.Invoke(this.pMainForm.delLogError, new object[] { "Out of memory while scanning file : " + str22 + ".File may be too larger" });
+                                                this.pMainForm.Invoke(this.pMainForm.delLogError, new object[] { "Out of memory while scanning file : " + strFile + ".File may be too larger" });
                                             }
-                                            catch (Exception exception10)
+                                            catch (Exception exception)
                                             {
-                                                this.pMainForm.Invoke(this.pMainForm.delLogError, new object[] { exception10.Message });
+                                                this.pMainForm.Invoke(this.pMainForm.delLogError, new object[] { exception.Message });
                                             }
                                             finally
                                             {
-                                                int num16 = (int) ((((float) this.currentFile) / ((float) this.pTotalFiles)) * 100f);
-                                                this.pMainForm.Invoke(this.pMainForm.delProgress, new object[] { num16 });
+                                                int percent = (int) (((float) this.currentFile / this.pTotalFiles) * 100f);
+                                                this.pMainForm.Invoke(this.pMainForm.delProgress, new object[] { percent });
                                                 this.pMainForm.Invoke(this.pMainForm.delShowCurrentFile, new object[] { this.currentFile });
                                             }
                                         }
                                     }
                                 }
                             }
-                            catch (Exception exception11)
+                            catch (Exception exception)
                             {
-                                this.pMainForm.Invoke(this.pMainForm.delLogError, new object[] { exception11.Message });
+                                this.pMainForm.Invoke(this.pMainForm.delLogError, new object[] { exception.Message });
                             }
                         }
                     }
@@ -989,100 +941,94 @@ namespace DuplicateLandeza
                     HashSet<string> listed = new HashSet<string>();
                     try
                     {
-                        foreach (object obj7 in this.pFileExtensions.Values)
+                        foreach (string searchPattern in this.pFileExtensions.Values)
                         {
-                            text = (string) obj7;
-                            this.tempFiles = Directory.GetFiles(this.pFolder, text).Where(listed.Add).ToArray();
-                            foreach (string str25 in this.tempFiles)
+                            this.tempFiles = Directory.GetFiles(this.pFolder, searchPattern).Where(listed.Add).ToArray();
+                            foreach (string strFile in this.tempFiles)
                             {
-                                string str26 = str25;
                                 try
                                 {
-                                    uint num17;
-                                    int num18;
+                                    uint fastCRC;
+                                    int index;
                                     this.currentFile++;
-                                    FileInfo info6 = new FileInfo(str26);
-                                    if ((num17 = CRCCheck.GetFastCRC(str26)).ToString() != string.Empty)
+                                    FileInfo info = new FileInfo(strFile);
+                                    if ((fastCRC = CRCCheck.GetFastCRC(strFile)).ToString() != string.Empty)
                                     {
-                                        num18 = this.pHtFiles.IndexOfValue(num17);
-                                        if (num18 >= 0)
+                                        index = this.pHtFiles.IndexOfValue(fastCRC);
+                                        if (index >= 0)
                                         {
-                                            string str27 = string.Empty;
-                                            string str28 = this.pHtFiles.GetKey(num18).ToString();
-                                            num++;
-                                            this.pDuplicateFileSize += info6.Length;
-                                            if (this.pDuplicateFileSize > 0x3e8L)
+                                            string sizeText = string.Empty;
+                                            string strName = this.pHtFiles.GetKey(index).ToString();
+                                            duplicateCount++;
+                                            this.pDuplicateFileSize += info.Length;
+                                            if (this.pDuplicateFileSize > 1000L)
                                             {
-                                                num2 = this.pDuplicateFileSize / 0x3e8L;
-                                                str27 = num2.ToString("###,###,###,###,###,###,###") + " KB";
+                                                sizeText = (this.pDuplicateFileSize / 1000L).ToString("###,###,###,###,###,###,###") + " KB";
                                             }
                                             else
                                             {
-                                                num2 = this.pDuplicateFileSize;
-                                                str27 = num2.ToString("###,###,###,###,###,###,###") + " bytes";
+                                                sizeText = this.pDuplicateFileSize.ToString("###,###,###,###,###,###,###") + " bytes";
                                             }
-                                            this.pMainForm.Invoke(this.pMainForm.delShowStat, new object[] { "Found " + num.ToString() + " duplicate file(s)" });
-                                            this.pMainForm.Invoke(this.pMainForm.delShowDuplicateSize, new object[] { "Duplicate File(s) Size: " + str27 });
+                                            this.pMainForm.Invoke(this.pMainForm.delShowStat, new object[] { "Found " + duplicateCount.ToString() + " duplicate file(s)" });
+                                            this.pMainForm.Invoke(this.pMainForm.delShowDuplicateSize, new object[] { "Duplicate File(s) Size: " + sizeText });
                                             item = new ListViewItem {
-                                                Text = str28
+                                                Text = strName
                                             };
-                                            item.SubItems.Add(str26);
+                                            item.SubItems.Add(strFile);
                                             this.pMainForm.Invoke(this.pMainForm.delAddItem, new object[] { item });
                                         }
                                         else
                                         {
-                                            this.pHtFiles.Add(str26, num17);
+                                            this.pHtFiles.Add(strFile, fastCRC);
                                         }
                                     }
                                 }
-                                catch (OutOfMemoryException exception12)
+                                catch (OutOfMemoryException)
                                 {
-                                    this.pMainForm.Invoke(this.pMainForm.delLogError, new object[] { "Out of memory while scanning file : " + str26 + ".File may be too larger" });
+                                    this.pMainForm.Invoke(this.pMainForm.delLogError, new object[] { "Out of memory while scanning file : " + strFile + ".File may be too larger" });
                                 }
-                                catch (Exception exception13)
+                                catch (Exception exception)
                                 {
-                                    this.pMainForm.Invoke(this.pMainForm.delLogError, new object[] { exception13.Message });
+                                    this.pMainForm.Invoke(this.pMainForm.delLogError, new object[] { exception.Message });
                                 }
                                 finally
                                 {
-                                    int num19 = (int) ((((float) this.currentFile) / ((float) this.pTotalFiles)) * 100f);
-                                    this.pMainForm.Invoke(this.pMainForm.delProgress, new object[] { num19 });
+                                    int percent = (int) (((float) this.currentFile / this.pTotalFiles) * 100f);
+                                    this.pMainForm.Invoke(this.pMainForm.delProgress, new object[] { percent });
                                     this.pMainForm.Invoke(this.pMainForm.delShowCurrentFile, new object[] { this.currentFile });
                                 }
                             }
                         }
                     }
-                    catch (Exception exception14)
+                    catch (Exception exception)
                     {
-                        this.pMainForm.Invoke(this.pMainForm.delLogError, new object[] { exception14.Message });
+                        this.pMainForm.Invoke(this.pMainForm.delLogError, new object[] { exception.Message });
                     }
                 }
                 // The final status repeats the totals. When nothing was found it replaces the
                 // running text with a clear "No duplicate files found." message.
-                if (num > 0)
+                if (duplicateCount > 0)
                 {
-                    string str29 = string.Empty;
-                    if (this.pDuplicateFileSize > 0x3e8L)
+                    string sizeText = string.Empty;
+                    if (this.pDuplicateFileSize > 1000L)
                     {
-                        num2 = this.pDuplicateFileSize / 0x3e8L;
-                        str29 = num2.ToString("###,###,###,###,###,###,###") + " KB";
+                        sizeText = (this.pDuplicateFileSize / 1000L).ToString("###,###,###,###,###,###,###") + " KB";
                     }
                     else
                     {
-                        num2 = this.pDuplicateFileSize;
-                        str29 = num2.ToString("###,###,###,###,###,###,###") + " bytes";
+                        sizeText = this.pDuplicateFileSize.ToString("###,###,###,###,###,###,###") + " bytes";
                     }
-                    this.pMainForm.Invoke(this.pMainForm.delShowStat, new object[] { "Found " + num.ToString() + " duplicate file(s)" });
-                    this.pMainForm.Invoke(this.pMainForm.delShowDuplicateSize, new object[] { "Duplicate File(s) Size: " + str29 });
+                    this.pMainForm.Invoke(this.pMainForm.delShowStat, new object[] { "Found " + duplicateCount.ToString() + " duplicate file(s)" });
+                    this.pMainForm.Invoke(this.pMainForm.delShowDuplicateSize, new object[] { "Duplicate File(s) Size: " + sizeText });
                 }
                 else
                 {
                     this.pMainForm.Invoke(this.pMainForm.delShowStat, new object[] { "No duplicate files found." });
                 }
             }
-            catch (Exception exception15)
+            catch (Exception exception)
             {
-                this.pMainForm.Invoke(this.pMainForm.delLogError, new object[] { exception15.Message });
+                this.pMainForm.Invoke(this.pMainForm.delLogError, new object[] { exception.Message });
             }
         }
 
