@@ -22,12 +22,12 @@ namespace DuplicateLandeza
         {
             for (;;)
             {
-                long count = bytes.getULong();
-                if (count == -1)
+                long nextByte = bytes.getULong();
+                if (nextByte == -1)
                 {
                     break;
                 }
-                crcValue = Crc.getCRC(crcValue, count);
+                crcValue = Crc.getCRC(crcValue, nextByte);
             }
             return crcValue;
         }

@@ -86,11 +86,7 @@ namespace DuplicateLandeza
         {
             ListViewItem lvi = new ListViewItem();
 
-            uint ORI_crcVal = OriginalCRC;
-
-            uint DUP_crcVal = DuplicateCRC;
-
-            if (ORI_crcVal == DUP_crcVal)
+            if (OriginalCRC == DuplicateCRC)
             {
                 if (isZIPFile)
                 {

@@ -14,7 +14,7 @@ namespace DuplicateLandeza
         #region private variable
              private Int32 scanCount = 0;
              private Int32 pTotalFiles = 0;
-             private Hashtable pHtSameSizeFiles;
+             private Hashtable pHtListedFiles;
         #endregion
         #region protected variable
 
@@ -125,13 +125,13 @@ namespace DuplicateLandeza
                 // Date filter
             if (UseDateFilter)
             {
-                DateTime FilterDateFromVale = new DateTime();
+                DateTime FilterDateFromValue = new DateTime();
                 DateTime FilterDateToValue = new DateTime();
 
                 // A FilterDateFrom value that cannot be parsed throws here, with no local
                 // fallback. Only FilterDateTo falls back to the current time when it fails to
                 // parse.
-                FilterDateFromVale = DateTime.Parse(FilterDateFrom);
+                FilterDateFromValue = DateTime.Parse(FilterDateFrom);
                 try
                 {
                      FilterDateToValue = DateTime.Parse(FilterDateTo);
@@ -165,21 +165,21 @@ namespace DuplicateLandeza
                     case 0: // equal to
                         // Only the calendar dates are compared: a file matches when its timestamp
                         // falls on the chosen day, at any time of that day.
-                        if (FileDateTime.Date == FilterDateFromVale.Date)
+                        if (FileDateTime.Date == FilterDateFromValue.Date)
                         {
                             CheckDateOk = true;
                         }
                         break;
 
                     case 1: // Greater
-                        if (FileDateTime > FilterDateFromVale)
+                        if (FileDateTime > FilterDateFromValue)
                         {
                             CheckDateOk = true;
                         }
                         break;
 
                     case 2: // Less
-                        if (FileDateTime < FilterDateFromVale)
+                        if (FileDateTime < FilterDateFromValue)
                         {
                             CheckDateOk = true;
                         }
@@ -188,7 +188,7 @@ namespace DuplicateLandeza
                     case 3: // Fall between
                         // Both ends of the range are inclusive. When FilterDateTo fails to parse,
                         // the upper bound becomes the current time.
-                        if (FileDateTime >= FilterDateFromVale && FileDateTime <= FilterDateToValue)
+                        if (FileDateTime >= FilterDateFromValue && FileDateTime <= FilterDateToValue)
                         {
                             CheckDateOk = true;
                         }
@@ -246,8 +246,8 @@ namespace DuplicateLandeza
                     // computed over this file. The duplicate is then decided by the controller,
                     // which gets both values together with the file length.
                     uint    ZIPcrc = CRCCheck.GetZIPEntryCRC(KeyName);
-                    uint    FaskCRC = CRCCheck.GetFastCRC(File);
-                    fastScan.CheckForDuplicate(File, "ZIP->" + KeyName, FaskCRC, ZIPcrc, false, fi.Length);
+                    uint    FastCRC = CRCCheck.GetFastCRC(File);
+                    fastScan.CheckForDuplicate(File, "ZIP->" + KeyName, FastCRC, ZIPcrc, false, fi.Length);
                 }
                 else
                 {
@@ -280,7 +280,7 @@ namespace DuplicateLandeza
             pTotalFiles = 0;
             // The lists are created fresh on every call, so matches never carry over from one scan
             // to the next.
-            pHtSameSizeFiles = new Hashtable();
+            pHtListedFiles = new Hashtable();
             SortedList slTemp = new SortedList();
             SortedList slZIPTemp = new SortedList();
             SortedList slZIPTempTracking = new SortedList();
@@ -347,7 +347,7 @@ namespace DuplicateLandeza
                                                         // Only the part after the last "/" is used for name
                                                         // matching, lowercased. This is the same form in
                                                         // which loose file names are stored.
-                                                        string extactFileName = arrFileName[(arrFileName.Length - 1)].ToString();
+                                                        string entryFileName = arrFileName[(arrFileName.Length - 1)].ToString();
                                                         int DedupeIndex = 0;
                                                         int SizeIndex = 0;
                                                         if (!isDir)
@@ -363,10 +363,10 @@ namespace DuplicateLandeza
                                                             }
                                                             else if (pScanType == Program.ScanType.Name)
                                                             {
-                                                                DedupeIndex = slTemp.IndexOfValue(extactFileName);
+                                                                DedupeIndex = slTemp.IndexOfValue(entryFileName);
                                                                 if (DedupeIndex < 0)
                                                                 {
-                                                                    SizeIndex = slZIPTemp.IndexOfValue(extactFileName);
+                                                                    SizeIndex = slZIPTemp.IndexOfValue(entryFileName);
                                                                 }
                                                             }
 
@@ -388,7 +388,6 @@ namespace DuplicateLandeza
                                                                 string tempOriginal = slZIPTemp.GetKey(SizeIndex).ToString();
                                                                 int TrackingIndex;
                                                                 uint ZIPfirstCRC;
-                                                                uint CRC;
                                                                 TrackingIndex = slZIPTempTracking.IndexOfKey(tempOriginal);
                                                                 // The tracking list is keyed by the same
                                                                 // "archive:entry" string as the candidate list, so
@@ -399,8 +398,7 @@ namespace DuplicateLandeza
                                                                 ZIPfirstCRC = uint.Parse(slZIPTempTracking.GetByIndex(TrackingIndex).ToString());
                                                                 if ((ZIPfirstCRC == entryCrc))
                                                                 {
-                                                                    CRC = ZIPfirstCRC;
-                                                                    fastScan.CheckForDuplicate("ZIP->" + tempOriginal, "ZIP->" + File + ":" + extactFileName, CRC, CRC, false, entrySize);
+                                                                    fastScan.CheckForDuplicate("ZIP->" + tempOriginal, "ZIP->" + File + ":" + entryFileName, ZIPfirstCRC, ZIPfirstCRC, false, entrySize);
                                                                 }
                                                             }
                                                             else
@@ -417,7 +415,7 @@ namespace DuplicateLandeza
                                                                 }
                                                                 else if (pScanType == Program.ScanType.Name)
                                                                 {
-                                                                    slZIPTemp.Add(File + ":" + ent.Name, extactFileName);
+                                                                    slZIPTemp.Add(File + ":" + ent.Name, entryFileName);
                                                                 }
                                                             }
                                                         }
@@ -502,7 +500,7 @@ namespace DuplicateLandeza
                                                                     long entrySize = ent.Size;
                                                                     long entryCrc = ent.Crc;
                                                                     string[] arrFileName = Regex.Split(ent.Name.ToLower(), "/");
-                                                                    string extactFileName = arrFileName[(arrFileName.Length - 1)].ToString();
+                                                                    string entryFileName = arrFileName[(arrFileName.Length - 1)].ToString();
                                                                     int DedupeIndex = 0;
                                                                     int SizeIndex = 0;
                                                                     if (!isDir)
@@ -517,10 +515,10 @@ namespace DuplicateLandeza
                                                                         }
                                                                         else if (pScanType == Program.ScanType.Name)
                                                                         {
-                                                                            DedupeIndex = slTemp.IndexOfValue(extactFileName);
+                                                                            DedupeIndex = slTemp.IndexOfValue(entryFileName);
                                                                             if (DedupeIndex < 0)
                                                                             {
-                                                                                SizeIndex = slZIPTemp.IndexOfValue(extactFileName);
+                                                                                SizeIndex = slZIPTemp.IndexOfValue(entryFileName);
                                                                             }
                                                                         }
 
@@ -539,13 +537,11 @@ namespace DuplicateLandeza
                                                                             string tempOriginal = slZIPTemp.GetKey(SizeIndex).ToString();
                                                                             int TrackingIndex;
                                                                             uint ZIPfirstCRC;
-                                                                            uint CRC;
                                                                             TrackingIndex = slZIPTempTracking.IndexOfKey(tempOriginal);
                                                                             ZIPfirstCRC = uint.Parse(slZIPTempTracking.GetByIndex(TrackingIndex).ToString());
                                                                             if ((ZIPfirstCRC == entryCrc))
                                                                             {
-                                                                                CRC = ZIPfirstCRC;
-                                                                                fastScan.CheckForDuplicate("ZIP->" + tempOriginal, "ZIP->" + File + ":" + extactFileName, CRC, CRC, false, entrySize);
+                                                                                fastScan.CheckForDuplicate("ZIP->" + tempOriginal, "ZIP->" + File + ":" + entryFileName, ZIPfirstCRC, ZIPfirstCRC, false, entrySize);
                                                                             }
                                                                         }
                                                                         else
@@ -558,7 +554,7 @@ namespace DuplicateLandeza
                                                                             }
                                                                             else if (pScanType == Program.ScanType.Name)
                                                                             {
-                                                                                slZIPTemp.Add(File + ":" + ent.Name, extactFileName);
+                                                                                slZIPTemp.Add(File + ":" + ent.Name, entryFileName);
                                                                             }
                                                                         }
                                                                     }
@@ -599,19 +595,19 @@ namespace DuplicateLandeza
                                         }
                                     }
 
-                                    string[] arrFolders2;
+                                    string[] arrSubFolders;
 
                                     // AllDirectories already returns every level beneath Folder,
                                     // so the loop below visits each descendant once without
                                     // recursing further. It skips the descendants that are
                                     // excluded or lie below an excluded folder.
-                                    arrFolders2 = Directory.GetDirectories(Folder, "*.*", SearchOption.AllDirectories);
-                                    scanFolders += arrFolders2.Length; 
+                                    arrSubFolders = Directory.GetDirectories(Folder, "*.*", SearchOption.AllDirectories);
+                                    scanFolders += arrSubFolders.Length; 
 
                                     
-                                    foreach (string FolderXXXXX in arrFolders2)
+                                    foreach (string SubFolder in arrSubFolders)
                                     {
-                                        if (IsExcludedFolder(pExcludeFolder, pFolderToScan, FolderXXXXX))
+                                        if (IsExcludedFolder(pExcludeFolder, pFolderToScan, SubFolder))
                                         {
                                             continue;
                                         }
@@ -621,7 +617,7 @@ namespace DuplicateLandeza
                                             while (etrSub.MoveNext())
                                             {
                                                 string FileExtType = (string)etrSub.Current;
-                                                string[] arrFiles = Directory.GetFiles(FolderXXXXX, FileExtType);
+                                                string[] arrFiles = Directory.GetFiles(SubFolder, FileExtType);
                                                 pTotalFiles = pTotalFiles + arrFiles.Length;
 
                                                 foreach (string File in arrFiles)
@@ -651,7 +647,7 @@ namespace DuplicateLandeza
                                                                             long entrySize = ent.Size;
                                                                             long entryCrc = ent.Crc;
                                                                             string[] arrFileName = Regex.Split(ent.Name.ToLower(), "/");
-                                                                            string extactFileName = arrFileName[(arrFileName.Length - 1)].ToString();
+                                                                            string entryFileName = arrFileName[(arrFileName.Length - 1)].ToString();
                                                                             int DedupeIndex = 0;
                                                                             int SizeIndex = 0;
                                                                             if (!isDir)
@@ -666,10 +662,10 @@ namespace DuplicateLandeza
                                                                                 }
                                                                                 else if (pScanType == Program.ScanType.Name)
                                                                                 {
-                                                                                    DedupeIndex = slTemp.IndexOfValue(extactFileName);
+                                                                                    DedupeIndex = slTemp.IndexOfValue(entryFileName);
                                                                                     if (DedupeIndex < 0)
                                                                                     {
-                                                                                        SizeIndex = slZIPTemp.IndexOfValue(extactFileName);
+                                                                                        SizeIndex = slZIPTemp.IndexOfValue(entryFileName);
                                                                                     }
                                                                                 }
 
@@ -692,14 +688,12 @@ namespace DuplicateLandeza
                                                                                     string tempOriginal = slZIPTemp.GetKey(SizeIndex).ToString();
                                                                                     int TrackingIndex;
                                                                                     uint ZIPfirstCRC;
-                                                                                    uint CRC;
                                                                                     TrackingIndex = slZIPTempTracking.IndexOfKey(tempOriginal);
                                                                                     
                                                                                     ZIPfirstCRC = uint.Parse(slZIPTempTracking.GetByIndex(TrackingIndex).ToString());
                                                                                     if ((ZIPfirstCRC == entryCrc))
                                                                                     {
-                                                                                        CRC = ZIPfirstCRC;
-                                                                                        fastScan.CheckForDuplicate("ZIP->" + tempOriginal, "ZIP->" + File + ":" + extactFileName, CRC, CRC, false, entrySize);
+                                                                                        fastScan.CheckForDuplicate("ZIP->" + tempOriginal, "ZIP->" + File + ":" + entryFileName, ZIPfirstCRC, ZIPfirstCRC, false, entrySize);
                                                                                     }
                                                                                 }
                                                                                 else
@@ -711,7 +705,7 @@ namespace DuplicateLandeza
                                                                                     }
                                                                                     else if (pScanType == Program.ScanType.Name)
                                                                                     {
-                                                                                        slZIPTemp.Add(File + ":" + ent.Name, extactFileName);
+                                                                                        slZIPTemp.Add(File + ":" + ent.Name, entryFileName);
                                                                                     }
                                                                                 }
                                                                             }
@@ -807,7 +801,7 @@ namespace DuplicateLandeza
                                                         long entrySize = ent.Size;
                                                         long entryCrc = ent.Crc;
                                                         string[] arrFileName = Regex.Split(ent.Name.ToLower(), "/");
-                                                        string extactFileName = arrFileName[(arrFileName.Length - 1)].ToString();
+                                                        string entryFileName = arrFileName[(arrFileName.Length - 1)].ToString();
                                                         int DedupeIndex = 0;
                                                         int SizeIndex = 0;
                                                         if (!isDir)
@@ -822,10 +816,10 @@ namespace DuplicateLandeza
                                                             }
                                                             else if (pScanType == Program.ScanType.Name)
                                                             {
-                                                                DedupeIndex = slTemp.IndexOfValue(extactFileName);
+                                                                DedupeIndex = slTemp.IndexOfValue(entryFileName);
                                                                 if (DedupeIndex < 0)
                                                                 {
-                                                                    SizeIndex = slZIPTemp.IndexOfValue(extactFileName);
+                                                                    SizeIndex = slZIPTemp.IndexOfValue(entryFileName);
                                                                 }
                                                             }
 
@@ -844,13 +838,11 @@ namespace DuplicateLandeza
                                                                 string tempOriginal = slZIPTemp.GetKey(SizeIndex).ToString();
                                                                 int TrackingIndex;
                                                                 uint ZIPfirstCRC;
-                                                                uint CRC;
                                                                 TrackingIndex = slZIPTempTracking.IndexOfKey(tempOriginal);
                                                                 ZIPfirstCRC = uint.Parse(slZIPTempTracking.GetByIndex(TrackingIndex).ToString());
                                                                 if ((ZIPfirstCRC == entryCrc))
                                                                 {
-                                                                    CRC = ZIPfirstCRC;
-                                                                    fastScan.CheckForDuplicate("ZIP->" + tempOriginal, "ZIP->" + File + ":" + extactFileName, CRC, CRC, false, entrySize);
+                                                                    fastScan.CheckForDuplicate("ZIP->" + tempOriginal, "ZIP->" + File + ":" + entryFileName, ZIPfirstCRC, ZIPfirstCRC, false, entrySize);
                                                                 }
                                                             }
                                                             else
@@ -862,7 +854,7 @@ namespace DuplicateLandeza
                                                                 }
                                                                 else if (pScanType == Program.ScanType.Name)
                                                                 {
-                                                                    slZIPTemp.Add(File + ":" + ent.Name, extactFileName);
+                                                                    slZIPTemp.Add(File + ":" + ent.Name, entryFileName);
                                                                 }
                                                             }
                                                         }
@@ -926,7 +918,7 @@ namespace DuplicateLandeza
         {
             int scanFolders = 0;
             pTotalFiles = 0;
-            pHtSameSizeFiles = new Hashtable();
+            pHtListedFiles = new Hashtable();
 
             SortedList slTemp = new SortedList();
 
@@ -1028,10 +1020,10 @@ namespace DuplicateLandeza
                         // The check inside the loop re-tests Folder rather than each descendant,
                         // so descendants are never excluded on their own. A folder whose
                         // descendants cannot be listed is logged and skipped.
-                        string[] arrFolders2;
+                        string[] arrSubFolders;
                         try
                         {
-                            arrFolders2 = Directory.GetDirectories(Folder, "*.*", SearchOption.AllDirectories);
+                            arrSubFolders = Directory.GetDirectories(Folder, "*.*", SearchOption.AllDirectories);
                         }
                         catch (Exception ex)
                         {
@@ -1039,7 +1031,7 @@ namespace DuplicateLandeza
                             continue;
                         }
 
-                        foreach (string FolderXXXXX in arrFolders2)
+                        foreach (string SubFolder in arrSubFolders)
                         {
 
                             try
@@ -1052,7 +1044,7 @@ namespace DuplicateLandeza
                                     {
 
                                         string FileExtType = (string)et.Current;
-                                        string[] arrFiles = Directory.GetFiles(FolderXXXXX, FileExtType);
+                                        string[] arrFiles = Directory.GetFiles(SubFolder, FileExtType);
 
                                         foreach (string File in arrFiles)
                                         {
@@ -1259,12 +1251,12 @@ namespace DuplicateLandeza
 
 
 
-                                        string[] arrFolders2 = Directory.GetDirectories(Folder, "*.*", SearchOption.AllDirectories);
+                                        string[] arrSubFolders = Directory.GetDirectories(Folder, "*.*", SearchOption.AllDirectories);
 
-                                        scanFolders = scanFolders + arrFolders2.Length;
+                                        scanFolders = scanFolders + arrSubFolders.Length;
                                        
 
-                                        foreach (string Folder2 in arrFolders2)
+                                        foreach (string SubFolder in arrSubFolders)
                                         {
 
                                             try
@@ -1274,20 +1266,20 @@ namespace DuplicateLandeza
                                                 {
 
                                                     string FileExtType = (string)et3.Current;
-                                                    string[] arrFiles2 = Directory.GetFiles(Folder2, FileExtType);
+                                                    string[] arrFiles = Directory.GetFiles(SubFolder, FileExtType);
 
-                                                    pTotalFiles = pTotalFiles + arrFiles2.Length;
+                                                    pTotalFiles = pTotalFiles + arrFiles.Length;
 
-                                                    foreach (string File2 in arrFiles2)
+                                                    foreach (string File in arrFiles)
                                                     {
-                                                        if (ListedBefore(File2))
+                                                        if (ListedBefore(File))
                                                         {
                                                             continue;
                                                         }
 
                                                         try
                                                         {
-                                                            fi = new FileInfo(File2);
+                                                            fi = new FileInfo(File);
                                                             FoundIndex = 0;
                                                             if (pScanType == Program.ScanType.Size)
                                                             {
@@ -1300,7 +1292,7 @@ namespace DuplicateLandeza
 
                                                             if (FoundIndex >= 0)
                                                             {
-                                                                PairWithStored(slTemp, FoundIndex, File2, fastScan);
+                                                                PairWithStored(slTemp, FoundIndex, File, fastScan);
                                                             }
 
                                                         }
@@ -1495,11 +1487,11 @@ namespace DuplicateLandeza
         /// </summary>
         private bool ListedBefore(string FilePath)
         {
-            if (pHtSameSizeFiles.Contains(FilePath))
+            if (pHtListedFiles.Contains(FilePath))
             {
                 return true;
             }
-            pHtSameSizeFiles.Add(FilePath, FilePath);
+            pHtListedFiles.Add(FilePath, FilePath);
             return false;
         }
     }
