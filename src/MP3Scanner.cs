@@ -63,13 +63,12 @@ namespace DuplicateLandeza
             /// and the catch blocks here report through the same Invoke call, up to the outermost
             /// one of ScanFolder, which lets its own failure go.
             /// </summary>
-            private void fastScan_SameFileSizeDetectedEvent(string ErrorMsg, System.Windows.Forms.ListViewItem lvi, long FileLength)
+            private void ReportResult(string ErrorMsg, System.Windows.Forms.ListViewItem lvi, long FileLength)
             {
                 // An empty ErrorMsg marks a found duplicate. Every call shown passes string.Empty,
                 // so the else branch is never reached from this class.
                 if (ErrorMsg == string.Empty)
                 {
-                    string str = string.Empty;
                     // The order matters to the form: the status refreshes first, then the
                     // duplicate size is added, then the row is added.
                     pMainForm.Invoke(pMainForm.delShowStat);
@@ -142,7 +141,7 @@ namespace DuplicateLandeza
                                     System.IO.FileInfo fi = new System.IO.FileInfo(s);
                                     MP3Audio.FileLocation = s;
                                     Audio.MP3.ID3Tag tag = MP3Audio.ID3v1();
-                                    Audio.MP3.ID3Tagv2 tagv2 = MP3Audio.ID3v2();
+                                    MP3Audio.ID3v2();
                                     // Album, artist and title checks read only the ID3v1 tag. The
                                     // ID3v2 tag is read but never used, so a file carrying only
                                     // ID3v2 tags can match only through the audio check.
@@ -179,7 +178,7 @@ namespace DuplicateLandeza
                                                     // The match is reported with fi.Length, the size of
                                                     // the newer file in the pair, not of the file
                                                     // recorded first.
-                                                    fastScan_SameFileSizeDetectedEvent(string.Empty, lvi, fi.Length);
+                                                    ReportResult(string.Empty, lvi, fi.Length);
                                                 }
                                                 else
                                                 {
@@ -206,7 +205,7 @@ namespace DuplicateLandeza
                                                     lvi.SubItems.Add(s);
                                                     lvi.SubItems.Add("Artist");
 
-                                                    fastScan_SameFileSizeDetectedEvent(string.Empty, lvi, fi.Length);
+                                                    ReportResult(string.Empty, lvi, fi.Length);
                                                 }
                                                 else
                                                 {
@@ -229,7 +228,7 @@ namespace DuplicateLandeza
                                                     lvi.SubItems.Add(s);
                                                     lvi.SubItems.Add("Title");
 
-                                                    fastScan_SameFileSizeDetectedEvent(string.Empty, lvi, fi.Length);
+                                                    ReportResult(string.Empty, lvi, fi.Length);
                                                 }
                                                 else
                                                 {
@@ -262,7 +261,7 @@ namespace DuplicateLandeza
                                                 lvi.SubItems.Add(s);
                                                 lvi.SubItems.Add("Audio");
 
-                                                fastScan_SameFileSizeDetectedEvent(string.Empty, lvi, fi.Length);
+                                                ReportResult(string.Empty, lvi, fi.Length);
                                             }
                                             else
                                             {
@@ -300,7 +299,7 @@ namespace DuplicateLandeza
                                             System.IO.FileInfo fi = new System.IO.FileInfo(TempFiles);
                                             MP3Audio.FileLocation = TempFiles;
                                             Audio.MP3.ID3Tag tag = MP3Audio.ID3v1();
-                                            Audio.MP3.ID3Tagv2 tagv2 = MP3Audio.ID3v2();
+                                            MP3Audio.ID3v2();
                                             if (MP3Audio.HasID3V1)
                                             {
                                                 if (pDetectAlbum)
@@ -318,7 +317,7 @@ namespace DuplicateLandeza
                                                             lvi.SubItems.Add(TempFiles);
                                                             lvi.SubItems.Add("Album");
 
-                                                            fastScan_SameFileSizeDetectedEvent(string.Empty, lvi, fi.Length);
+                                                            ReportResult(string.Empty, lvi, fi.Length);
                                                         }
                                                         else
                                                         {
@@ -341,7 +340,7 @@ namespace DuplicateLandeza
                                                             lvi.SubItems.Add(TempFiles);
                                                             lvi.SubItems.Add("Artist");
 
-                                                            fastScan_SameFileSizeDetectedEvent(string.Empty, lvi, fi.Length);
+                                                            ReportResult(string.Empty, lvi, fi.Length);
 
                                                         }
                                                         else
@@ -365,7 +364,7 @@ namespace DuplicateLandeza
                                                             lvi.SubItems.Add(TempFiles);
                                                             lvi.SubItems.Add("Title");
 
-                                                            fastScan_SameFileSizeDetectedEvent(string.Empty, lvi, fi.Length);
+                                                            ReportResult(string.Empty, lvi, fi.Length);
 
                                                         }
                                                         else
@@ -393,7 +392,7 @@ namespace DuplicateLandeza
                                                         lvi.SubItems.Add(TempFiles);
                                                         lvi.SubItems.Add("Audio");
 
-                                                        fastScan_SameFileSizeDetectedEvent(string.Empty, lvi, fi.Length);
+                                                        ReportResult(string.Empty, lvi, fi.Length);
                                                     }
                                                     else
                                                     {
@@ -431,7 +430,7 @@ namespace DuplicateLandeza
                                                     System.IO.FileInfo fi = new System.IO.FileInfo(MoreTempFiles);
                                                     MP3Audio.FileLocation = MoreTempFiles;
                                                     Audio.MP3.ID3Tag tag = MP3Audio.ID3v1();
-                                                    Audio.MP3.ID3Tagv2 tagv2 = MP3Audio.ID3v2();
+                                                    MP3Audio.ID3v2();
                                                     if (MP3Audio.HasID3V1)
                                                     {
                                                         if (pDetectAlbum)
@@ -449,7 +448,7 @@ namespace DuplicateLandeza
                                                                     lvi.SubItems.Add(MoreTempFiles);
                                                                     lvi.SubItems.Add("Album");
 
-                                                                    fastScan_SameFileSizeDetectedEvent(string.Empty, lvi, fi.Length);
+                                                                    ReportResult(string.Empty, lvi, fi.Length);
                                                                 }
                                                                 else
                                                                 {
@@ -472,7 +471,7 @@ namespace DuplicateLandeza
                                                                     lvi.SubItems.Add(MoreTempFiles);
                                                                     lvi.SubItems.Add("Artist");
 
-                                                                    fastScan_SameFileSizeDetectedEvent(string.Empty, lvi, fi.Length);
+                                                                    ReportResult(string.Empty, lvi, fi.Length);
                                                                 }
                                                                 else
                                                                 {
@@ -495,7 +494,7 @@ namespace DuplicateLandeza
                                                                     lvi.SubItems.Add(MoreTempFiles);
                                                                     lvi.SubItems.Add("Title");
 
-                                                                    fastScan_SameFileSizeDetectedEvent(string.Empty, lvi, fi.Length);
+                                                                    ReportResult(string.Empty, lvi, fi.Length);
                                                                 }
                                                                 else
                                                                 {
@@ -522,7 +521,7 @@ namespace DuplicateLandeza
                                                                 lvi.SubItems.Add(MoreTempFiles);
                                                                 lvi.SubItems.Add("Audio");
 
-                                                                fastScan_SameFileSizeDetectedEvent(string.Empty, lvi, fi.Length);
+                                                                ReportResult(string.Empty, lvi, fi.Length);
                                                             }
                                                             else
                                                             {
@@ -577,7 +576,7 @@ namespace DuplicateLandeza
                                     System.IO.FileInfo fi = new System.IO.FileInfo(s);
                                     MP3Audio.FileLocation = s;
                                     Audio.MP3.ID3Tag tag = MP3Audio.ID3v1();
-                                    Audio.MP3.ID3Tagv2 tagv2 = MP3Audio.ID3v2();
+                                    MP3Audio.ID3v2();
                                     if (MP3Audio.HasID3V1)
                                     {
                                         if (pDetectAlbum)
@@ -595,7 +594,7 @@ namespace DuplicateLandeza
                                                     lvi.SubItems.Add(s);
                                                     lvi.SubItems.Add("Album");
 
-                                                    fastScan_SameFileSizeDetectedEvent(string.Empty, lvi, fi.Length);
+                                                    ReportResult(string.Empty, lvi, fi.Length);
                                                 }
                                                 else
                                                 {
@@ -618,7 +617,7 @@ namespace DuplicateLandeza
                                                     lvi.SubItems.Add(s);
                                                     lvi.SubItems.Add("Artist");
 
-                                                    fastScan_SameFileSizeDetectedEvent(string.Empty, lvi, fi.Length);
+                                                    ReportResult(string.Empty, lvi, fi.Length);
                                                 }
                                                 else
                                                 {
@@ -641,7 +640,7 @@ namespace DuplicateLandeza
                                                     lvi.SubItems.Add(s);
                                                     lvi.SubItems.Add("Title");
 
-                                                    fastScan_SameFileSizeDetectedEvent(string.Empty, lvi, fi.Length);
+                                                    ReportResult(string.Empty, lvi, fi.Length);
                                                 }
                                                 else
                                                 {
@@ -668,7 +667,7 @@ namespace DuplicateLandeza
                                                 lvi.SubItems.Add(s);
                                                 lvi.SubItems.Add("Audio");
 
-                                                fastScan_SameFileSizeDetectedEvent(string.Empty, lvi, fi.Length);
+                                                ReportResult(string.Empty, lvi, fi.Length);
                                             }
                                             else
                                             {
