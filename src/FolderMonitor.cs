@@ -104,12 +104,12 @@ namespace DuplicateLandeza
                                     // The two checksums start out unequal, so a failed computation
                                     // never counts as a match. Instead the pair is handed to the
                                     // scavenger.
-                                    uint FileChkSum = 1;
-                                    uint oldFileChkSum = 0;
+                                    uint keyFileChkSum = 1;
+                                    uint newFileChkSum = 0;
                                     try
                                     {
-                                        FileChkSum = CRCCheck.GetFastCRC(keyFile);
-                                        oldFileChkSum = CRCCheck.GetFastCRC(LocalFile);
+                                        keyFileChkSum = CRCCheck.GetFastCRC(keyFile);
+                                        newFileChkSum = CRCCheck.GetFastCRC(LocalFile);
                                     }
                                     catch
                                     {
@@ -117,7 +117,7 @@ namespace DuplicateLandeza
                                         Scavenger.Add(keyFile, LocalFile, "scavenge");
                                     }
 
-                                    if (oldFileChkSum == FileChkSum)
+                                    if (newFileChkSum == keyFileChkSum)
                                     {
                                         if (Program.pMonitorAction == Program.MonitorAction.Delete)
                                         {
@@ -136,8 +136,8 @@ namespace DuplicateLandeza
                                         {
                                             // The dialog runs on its own thread. monAct is one
                                             // shared instance, which shows one pair at a time.
-                                            Thread td2 = new Thread(() => monAct.ShowDialog(keyFile, LocalFile));
-                                            td2.Start();
+                                            Thread dialogThread = new Thread(() => monAct.ShowDialog(keyFile, LocalFile));
+                                            dialogThread.Start();
                                         }
                                     }
                                     else
@@ -240,10 +240,10 @@ namespace DuplicateLandeza
                 }
                 scavTimer.Enabled = true;
                 FolderMonitor.pMonitorStatus = Program.MonitorStatus.Monitoring;
-                EventArgs saveArgs = new EventArgs();
+                EventArgs eArgs = new EventArgs();
                 // A handler must be attached before Start, because raising an event with no
                 // subscribers throws.
-                MonitoringStarted(new object(), saveArgs);
+                MonitoringStarted(new object(), eArgs);
             }
             else
             {
@@ -306,10 +306,10 @@ namespace DuplicateLandeza
                         // add the first set of files
                         try
                         {
-                            FileInfo fInfoXX = new FileInfo(nextFile);
+                            FileInfo fInfo = new FileInfo(nextFile);
                             lock (plsFiles)
                             {
-                                plsFiles.Add(new FileLists(fInfoXX.FullName, fInfoXX.Length));
+                                plsFiles.Add(new FileLists(fInfo.FullName, fInfo.Length));
                             }
                         }
                         catch
@@ -327,10 +327,10 @@ namespace DuplicateLandeza
                             {
                                 try
                                 {
-                                    FileInfo fInfoXX = new FileInfo(nextFile);
+                                    FileInfo fInfo = new FileInfo(nextFile);
                                     lock (plsFiles)
                                     {
-                                        plsFiles.Add(new FileLists(fInfoXX.FullName, fInfoXX.Length));
+                                        plsFiles.Add(new FileLists(fInfo.FullName, fInfo.Length));
                                     }
                                 }
                                 catch
@@ -352,10 +352,10 @@ namespace DuplicateLandeza
                                     {
                                         try
                                         {
-                                            FileInfo fInfoXX = new FileInfo(nextsubFile);
+                                            FileInfo fInfo = new FileInfo(nextsubFile);
                                             lock (plsFiles)
                                             {
-                                                plsFiles.Add(new FileLists(fInfoXX.FullName, fInfoXX.Length));
+                                                plsFiles.Add(new FileLists(fInfo.FullName, fInfo.Length));
                                             }
                                         }
                                         catch

@@ -8,11 +8,11 @@ namespace DuplicateLandeza
 	{
 		string Ori;
 		string Dup;
-		private System.Collections.ArrayList ary;
+		private System.Collections.ArrayList shownDuplicates;
 
 		internal FolderMonitorActions()
 		{
-			ary = new System.Collections.ArrayList();
+			shownDuplicates = new System.Collections.ArrayList();
 		}
 
 		internal void ShowDialog()
@@ -21,13 +21,13 @@ namespace DuplicateLandeza
 			// path stay silent even if the dialog was closed without any action. Contains compares
 			// with string equality, so paths that differ only in case are treated as different
 			// files.
-			if (ary.Contains(Dup) == false)
+			if (shownDuplicates.Contains(Dup) == false)
 			{
-				ary.Add(Dup);
+				shownDuplicates.Add(Dup);
 				scrMonitorActions objMonitorActions = new scrMonitorActions(Ori, Dup);
 				// ShowDialog blocks until the dialog closes, and it must be called on the UI
 				// thread. The returned result is not used.
-				System.Windows.Forms.DialogResult res = objMonitorActions.ShowDialog();
+				objMonitorActions.ShowDialog();
 			}
 		}
 		/// <summary>

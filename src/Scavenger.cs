@@ -18,17 +18,17 @@ namespace DuplicateLandeza
         {
             // NewRow takes a record of the shared table, so the row is built and added under the
             // lock under which Scavenge merges and clears that table.
-            lock (tempDsScanvengerItems)
+            lock (tempDsScavengerItems)
             {
-                DataRow dNew = tempDsScanvengerItems.Tables["ItemsToScavenge"].NewRow();
+                DataRow dNew = tempDsScavengerItems.Tables["ItemsToScavenge"].NewRow();
                 dNew["Original"] = OriginalFile;
                 dNew["Duplicate"] = DuplicateFile;
                 dNew["OpType"] = OpType;
                 // 0 means pending. Scavenge sets it to 1 once the row is handled, and
                 // RemoveTombStoned then drops it.
                 dNew["ScavFlag"] = 0;
-                tempDsScanvengerItems.Tables["ItemsToScavenge"].Rows.Add(dNew);
-                tempDsScanvengerItems.Tables["ItemsToScavenge"].AcceptChanges();
+                tempDsScavengerItems.Tables["ItemsToScavenge"].Rows.Add(dNew);
+                tempDsScavengerItems.Tables["ItemsToScavenge"].AcceptChanges();
             }
         }
 
@@ -40,20 +40,20 @@ namespace DuplicateLandeza
 
         private static DataSet dsScavengerItems;
 
-        private static DataSet tempDsScanvengerItems;
+        private static DataSet tempDsScavengerItems;
 
 
 
         static Scavenger()
         {
             dsScavengerItems = new DataSet();
-            tempDsScanvengerItems = new DataSet();
+            tempDsScavengerItems = new DataSet();
 
 
             // Both sets load the same schema so that Merge lines up their ItemsToScavenge tables.
             // The relative path resolves against the current directory.
             dsScavengerItems.ReadXmlSchema(@"dsScavenger.xsd");
-            tempDsScanvengerItems.ReadXmlSchema(@"dsScavenger.xsd");
+            tempDsScavengerItems.ReadXmlSchema(@"dsScavenger.xsd");
 
             monAct = new FolderMonitorActions();
         }
@@ -147,10 +147,10 @@ namespace DuplicateLandeza
                 // Pending rows are copied into the working set and cleared under one lock, so a row
                 // added meanwhile is kept for the next pass. Unflagged rows from earlier passes
                 // are still there and get retried.
-                lock (tempDsScanvengerItems)
+                lock (tempDsScavengerItems)
                 {
-                    dsScavengerItems.Merge(tempDsScanvengerItems);
-                    tempDsScanvengerItems.Tables["ItemsToScavenge"].Rows.Clear();
+                    dsScavengerItems.Merge(tempDsScavengerItems);
+                    tempDsScavengerItems.Tables["ItemsToScavenge"].Rows.Clear();
                 }
                 String strOpType;
                 Boolean bCompleted;
