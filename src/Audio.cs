@@ -131,7 +131,7 @@ namespace DuplicateLandeza
                     // Version 2.2 frames use a 3-byte id, a 3-byte size and no flag bytes. Version
                     // 2.3 and later use 4-byte fields plus 2 flag bytes.
                     int offset = (majorVersion > 2 ? 4 : 3);
-                    int offset2 = (majorVersion > 2 ? 2 : 0);
+                    int flagLength = (majorVersion > 2 ? 2 : 0);
                     bool hasExtendedHeader = false;
                     // the flag byte contains "isUnsynchronised", "hasExtendedHeader" and "experimental" bits
                     if ((byte)((tagHeader[5] << 1)) > 0x7F) // hasExtendedHeader
@@ -204,7 +204,7 @@ namespace DuplicateLandeza
 
                         // Flags
                         // %abc00000 %ijk00000: compression, encryption and grouping identity
-                        if (offset2 > 0)
+                        if (flagLength > 0)
                         {
                             int ident = 0;
                             if (tagHeader[position + 1] > 0x7F) // 'compressed'

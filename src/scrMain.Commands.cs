@@ -214,8 +214,8 @@ namespace DuplicateLandeza
 
         private void toolStripMenuItem12_Click(object sender, EventArgs e)
         {
-            scrFolderMonitor ss = new scrFolderMonitor();
-            ss.ShowDialog();
+            scrFolderMonitor monitorSettings = new scrFolderMonitor();
+            monitorSettings.ShowDialog();
         }
 
 
